@@ -223,7 +223,7 @@ public class Chara : MonoBehaviour
 	// Pict		: 表示状態
 	public static string GetCharaSperiteName( eCharaLabel Label, ePict Pict )
 	{
-		CharaData data = CharaData.GetData( (int)Label );
+		CharaData data = CharaDataTbl.GetData( (int)Label );
 
 		// Both tables are indexed directly: PictType must be below 30 and Pict below 15, so
 		// ePict.None (-1) or Max (15) here would go out of range.
@@ -285,7 +285,7 @@ public class Chara : MonoBehaviour
 		m_StartTempTimer = 0f;
 		m_CellNo = CellNo;
 
-		CharaData data = CharaData.GetData( (int)label );
+		CharaData data = CharaDataTbl.GetData( (int)label );
 		m_State.m_Humor = data.BaseHumor;
 
 		m_PictSprite = gameObject.GetComponentInChildren<tk2dSprite>();
@@ -437,7 +437,7 @@ public class Chara : MonoBehaviour
 		// 吹き出し破棄
 		Util.SafeDestroy( ref m_Balloon );
 
-		CharaData data = CharaData.GetData( (int)label );
+		CharaData data = CharaDataTbl.GetData( (int)label );
 
 		transform.eulerAngles = Vector3.zero;		// 姿勢はリセット
 
@@ -481,7 +481,7 @@ public class Chara : MonoBehaviour
 					// お世話上司チェック
 					for( int i = 0; i < data.Skill.Length; i++ )
 					{
-						SkillData sData = SkillData.GetData( (int)data.Skill[ i ] );
+						SkillData sData = SkillDataTbl.GetData( (int)data.Skill[ i ] );
 
 						for( int j = 0; j < sData.Effect.Length; j++ )
 						{
@@ -557,7 +557,7 @@ public class Chara : MonoBehaviour
 	{
 		if( m_isCreate == false ) return;
 
-		CharaData data = CharaData.GetData( (int)label );
+		CharaData data = CharaDataTbl.GetData( (int)label );
 
 		switch( m_Mode )
 		{
@@ -610,7 +610,7 @@ public class Chara : MonoBehaviour
 	// お風呂での表示（固定揺れ）
 	void BathingExec()
 	{
-		CharaData data = CharaData.GetData( (int)label );		// データ取得
+		CharaData data = CharaDataTbl.GetData( (int)label );		// データ取得
 
 		float temp = BathTempMgr.temp;		// 温度計の温度
 
@@ -760,7 +760,7 @@ public class Chara : MonoBehaviour
 		}
 		m_TempCheckCount++;
 
-		CharaData data = CharaData.GetData( (int)label );		// データ取得
+		CharaData data = CharaDataTbl.GetData( (int)label );		// データ取得
 
 		float temp = BathTempMgr.temp;		// 温度計の温度
 
@@ -957,7 +957,7 @@ public class Chara : MonoBehaviour
 	// 行の場合HUmor回復処理
 	public void RecoverHumor()
 	{
-		CharaData data = CharaData.GetData( (int)label );
+		CharaData data = CharaDataTbl.GetData( (int)label );
 
 		// This only raises Humor back to the base value; it never lowers a higher Humor.
 		if( m_State.m_Humor < data.BaseHumor )
@@ -970,13 +970,13 @@ public class Chara : MonoBehaviour
 	{
 		bool bRet = true;
 
-		CharaData data = CharaData.GetData( (int)label );		// データ取得
+		CharaData data = CharaDataTbl.GetData( (int)label );		// データ取得
 
 		float temp = BathTempMgr.temp;		// 温度計の温度
 
 		for( int i = 0; i < data.Skill.Length; i++ )
 		{
-			SkillData sData = SkillData.GetData( (int)data.Skill[ i ] );
+			SkillData sData = SkillDataTbl.GetData( (int)data.Skill[ i ] );
 
 			for( int j = 0; j < sData.Effect.Length; j++ )
 			{

@@ -719,7 +719,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 				{
 					Bad = true;
 				}
-				if( TempCheck != Chara.eTempCheck.In )
+				if( TempCheck != Chara.eTempCheck.Skip )
 				{
 					IsAll = false;
 				}

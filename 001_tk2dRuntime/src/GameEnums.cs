@@ -148,6 +148,7 @@ public enum eGameFeverMode
     ReturnNone,
 }
 
+#if false // GameInput.cs の eGameInputState と重複
 public enum eGameInputState
 {
     Down,
@@ -158,6 +159,7 @@ public enum eGameInputState
     /// </summary>
     Unknow,
 }
+#endif
 
 public enum eSkillEffectType
 {

@@ -37,7 +37,7 @@ public class GameMain : EBSingleton<GameMain> {
 		GameCommonObject.CreateInstance();
 
 		//フェードイン開始
-		EBSingleton<CommonUIFader>.GetInstance().SetFadeIn();
+		EBSingleton<CommonUIFader>.GetInstance().SetFadeIn(0.5f);
 
 		//SE発生チェックフラグ初期化
 		m_isPlaySE = new bool[28];
@@ -103,11 +103,11 @@ public class GameMain : EBSingleton<GameMain> {
 	{
 		// Stops the three channels of the SE_MAIN2 bank and restores its volume, because the fever
 		// ducking set in Update would otherwise carry over.
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBankID.SE_MAIN2, 0);
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBankID.SE_MAIN2, 2);
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBankID.SE_MAIN2, 1);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 0);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 2);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 1);
 
-		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBankID.SE_MAIN2, 1.0f);
+		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBank.BGM, 1.0f);
 	}
 
 	/// <summary>
@@ -127,13 +127,13 @@ public class GameMain : EBSingleton<GameMain> {
 		case eMode.ViewComplete:	ViewCompleteExec();		break;
 		}
 
-		if (GameCommonObject.gameSoundMgr.isPlaySoundBank((int)eGameSoundBankID.FEVER))
+		if (GameCommonObject.gameSoundMgr.isPlaySoundBank((int)eGameSoundBank.Jingle))
 		{
 			// Halves the SE_MAIN2 bank whenever the FEVER bank is playing, and restores it every
 			// frame otherwise.
-			GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBankID.SE_MAIN2, 0.5f);
+			GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBank.BGM, 0.5f);
 		} else {
-			GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBankID.SE_MAIN2, 1.0f);
+			GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBank.BGM, 1.0f);
 		}
 
 		// Sound effects requested during the frame play once here, so several requests for the
@@ -242,7 +242,7 @@ public class GameMain : EBSingleton<GameMain> {
 		EBSingleton<GameUIMgr>.GetInstance().UpdateExec();
 
 		if (EBSingleton<GameOver>.GetInstance().mode == GameOver.eMode.StartAnim ||
-			EBSingleton<GameOver>.GetInstance().mode == GameOver.eMode.NONE ||
+			EBSingleton<GameOver>.GetInstance().mode == GameOver.eMode.Wait ||
 			EBSingleton<GameOver>.GetInstance().mode == GameOver.eMode.EndAnim)
 		{
 			//演出中は処理しない
@@ -286,7 +286,7 @@ public class GameMain : EBSingleton<GameMain> {
 		EBSingleton<MapMgr>.GetInstance().UpdateExec();
 
 		// 図鑑処理が終了したなら
-		if (EBSingleton<PictureBook>.GetInstance().mode == PictureBook.eMode.NONE){
+		if (EBSingleton<PictureBook>.GetInstance().mode == PictureBook.eMode.Wait){
 
 			if (EBSingleton<GameOver>.GetInstance().isGameOver)
 			{
@@ -307,7 +307,7 @@ public class GameMain : EBSingleton<GameMain> {
 		PropeAd.SetClickState("EquipmentMenu");
 
 		// 装備画面処理が終了したなら
-		if (EBSingleton<EquipmentMenu>.GetInstance().mode == EquipmentMenu.eMode.NONE){
+		if (EBSingleton<EquipmentMenu>.GetInstance().mode == EquipmentMenu.eMode.Wait){
 
 			if (EBSingleton<GameOver>.GetInstance().isGameOver)
 			{
@@ -327,7 +327,7 @@ public class GameMain : EBSingleton<GameMain> {
 		PropeAd.SetClickState("ShopMenu");
 
 		// ショップ画面処理が終了したなら
-		if (EBSingleton<ShopMenu>.GetInstance().mode == ShopMenu.eMode.NONE){
+		if (EBSingleton<ShopMenu>.GetInstance().mode == ShopMenu.eMode.Wait){
 			if (EBSingleton<GameOver>.GetInstance().isGameOver)
 			{
 				ChangeMode(eMode.Shutter);
@@ -349,7 +349,7 @@ public class GameMain : EBSingleton<GameMain> {
 		// ポイント広告管理クラスにステートをセットしておく
 		PropeAd.SetClickState("OptionMenu");
 
-		if (EBSingleton<OptionMenu>.GetInstance().mode == OptionMenu.eMode.NONE){
+		if (EBSingleton<OptionMenu>.GetInstance().mode == OptionMenu.eMode.Wait){
 			// Returns to the mode recorded by ChangeMode. If ChangeMode ran again after the menu
 			// opened, m_LastMode would no longer be the screen the menu came from.
 			ChangeMode(m_LastMode);
@@ -452,7 +452,7 @@ public class GameMain : EBSingleton<GameMain> {
 	/// </summary>
 	void OnApplicationQuit()
 	{
-		SaveMgr.Save();
+		SaveMgr.Save(false);
 	}
 
     /// <summary>
@@ -462,7 +462,7 @@ public class GameMain : EBSingleton<GameMain> {
     {
         if (pauseStatus)
         {
-            SaveMgr.Save();
+            SaveMgr.Save(false);
         }
     }
 
@@ -483,7 +483,7 @@ public class GameMain : EBSingleton<GameMain> {
     {
         if(isNow)
         {	//今すぐ再生
-            GameCommonObject.gameSoundMgr.PlaySE((int)eGameSoundBankID.SE_MAIN1, (int)SE);
+            GameCommonObject.gameSoundMgr.PlaySE((int)eGameSoundBank.SE, (int)SE);
         }else{		//次のフレームで再生
             // Deferred effects are queued for Update, which plays them later in the same frame
             // once the mode handler has run.

@@ -185,7 +185,7 @@ public class GameOver : EBSingleton<GameOver>
 				GameMain.GetInstance().PlaySE(eGameSE.ShutterStart);
 				m_Mode = eMode.EndAnim;
 				GameMgr.isGameOver = false;
-				SaveMgr.Save();
+				SaveMgr.Save(false);
 			}
 			else
 			{
@@ -282,7 +282,7 @@ public class GameOver : EBSingleton<GameOver>
 			m_Mode = eMode.EndAnim;
 			GameMgr.isGameOver = false;
 			
-			SaveMgr.Save();
+			SaveMgr.Save(false);
 		}
 	}
 
@@ -347,7 +347,7 @@ public class GameOver : EBSingleton<GameOver>
 			m_Mode = eMode.EndAnim;
 			GameMgr.isGameOver = false;
 			
-			SaveMgr.Save();
+			SaveMgr.Save(false);
 		}
 	}
 
@@ -385,7 +385,7 @@ public class GameOver : EBSingleton<GameOver>
 
 		m_EnableWindow = isEnable;
 
-		if(isEnable && CommonUIWindow.GetInstance().mode == CommonUIWindow.eMode.None)
+		if(isEnable && CommonUIWindow.GetInstance().mode == CommonUIWindow.eMode.Wait)
 		{
 			// Re-enabling a hidden confirm dialog rebuilds the main dialog instead, so the player
 			// must confirm again.
@@ -400,7 +400,7 @@ public class GameOver : EBSingleton<GameOver>
 			}
 		}
 
-		if(!isEnable && CommonUIWindow.GetInstance().mode != CommonUIWindow.eMode.None)
+		if(!isEnable && CommonUIWindow.GetInstance().mode != CommonUIWindow.eMode.Wait)
 		{
 			CommonUIWindow.GetInstance().DestroyWindow();
 		}

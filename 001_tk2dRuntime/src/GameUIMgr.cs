@@ -322,7 +322,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 				Util.CommonSetNum(Obj, "Game_Bonus", 3, m_PRRecoverTime);
 			}
 		}
-		else if (EBSingleton<GameMain>.GetInstance().mode == GameMain.eMode.Clean) {
+		else if (EBSingleton<GameMain>.GetInstance().mode == GameMain.eMode.GameMain) {
 			m_PRRecoverTime = -1;
 			m_PRRecoverObj.SetActive(false);
 		}
@@ -380,7 +380,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 				Util.CommonSetNum(Obj, "Game_Bonus", 3, m_PRRecoverTime);
 			}
 		}
-		else if (EBSingleton<GameMain>.GetInstance().mode == GameMain.eMode.Clean) {
+		else if (EBSingleton<GameMain>.GetInstance().mode == GameMain.eMode.GameMain) {
 			m_PRRecoverTime = -1;
 			m_PRRecoverObj.SetActive(false);
 		}

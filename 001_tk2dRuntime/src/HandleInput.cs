@@ -132,7 +132,7 @@ public class HandleInput : MonoBehaviour
 
 		// Handles ignore input outside game mode, and the sound timer only counts down while in
 		// game mode.
-		if(EBSingleton<GameMain>.GetInstance().mode != GameMain.eMode.Game)
+		if(EBSingleton<GameMain>.GetInstance().mode != GameMain.eMode.GameMain)
 		{
 			return;
 		}

@@ -231,7 +231,7 @@ public class MapMgr : EBSingleton<MapMgr>
 			Util.SafeDestroy(ref m_MapEventObj);
 		}
 		//演出の開始
-		else if (BGType < eGameEventType.Hot2) {
+		else if (BGType < eGameEventType.Max) {
 			m_MapEventObj = Instantiate(m_MapEventPrefab[(int)BGType]) as GameObject;
 			m_MapEventObj.SetActive(true);
 			EBSingleton<GameMain>.GetInstance().PlaySE(eGameSE.WallOpen, false);
@@ -249,14 +249,14 @@ public class MapMgr : EBSingleton<MapMgr>
 		if (m_EventTimer <= 0f) {
 			m_MapObj.animation.Stop();
 			//フィーバーモード終了時用演出処理
-			if (m_EventType >= eGameEventType.Lose1) {
+			if (m_EventType >= eGameEventType.ReturnNormal) {
 				m_MapObj.animation.Play("LV"+(EquipmentMgr.bathLV+1)+"_map@close");
 			}
 			else {
 				m_MapObj.animation.Play("LV"+(EquipmentMgr.bathLV+1)+"_map@open");
 			}
 			
-		} else if (m_EventType >= eGameEventType.Lose1) {
+		} else if (m_EventType >= eGameEventType.ReturnNormal) {
 			if (m_MapObj.animation.isPlaying == false) {
 				m_MapObj.animation.Stop();
 				// Only bath level 3 keeps a looping quake animation after the close animation

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using eAllText = SplEnumAllText.eID;
+//using eAllText = SplEnumAllText.eID;
 
 /// <summary>
 /// One entry in the general tip table. ID orders the tips within a theme level, SetLevel is matched

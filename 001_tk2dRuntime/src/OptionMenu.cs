@@ -535,8 +535,8 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		// 0.973.
 		float l_vol = ( m_BgmVolume.pos.x - s_VolumeMinX ) / s_VolumeToSlider;
 		GameCommonObject.gameSoundMgr.bgmVolume = l_vol;
-		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( GameMgr.BGMGroup.Menu );
-		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( GameMgr.BGMGroup.Normal );
+		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( (int)eGameSoundBank.BGM, 1.0f );
+		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( (int)eGameSoundBank.Jingle, 1.0f );
 		SettingData.BGMVolume = l_vol;
 
 		m_BgmVolume.transform.localScale = new Vector3( SettingData.BGMVolume, 1f, 1f );
@@ -550,8 +550,8 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		float l_se = ( m_SeVolume.pos.x - s_VolumeMinX ) / s_VolumeToSlider;
 		GameCommonObject.gameSoundMgr.seVolume = l_se;
 		// SE volume also updates the Game BGM group.
-		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( GameMgr.BGMGroup.Game );
-		GameCommonObject.gameSoundMgr.SetLocalVolumeSE( GameCommonSoundMgr.SEGroup.Normal );
+		//GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( GameMgr.BGMGroup.Game );
+		//GameCommonObject.gameSoundMgr.SetLocalVolumeSE( GameCommonSoundMgr.SEGroup.Normal );	// seVolume が SE バンクに反映する
 		SettingData.SEVolume = l_se;
 
 		m_SeVolume.transform.localScale = new Vector3( SettingData.SEVolume, 1f, 1f );

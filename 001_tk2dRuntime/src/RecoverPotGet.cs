@@ -167,7 +167,7 @@ public class RecoverPotGet : EBSingleton<RecoverPotGet>
 
 		if( Application.loadedLevelName == "GameMain" )
 		{
-			if( EBSingleton<GameMain>.GetInstance().mode != GameMain.eMode.Wait )
+			if( EBSingleton<GameMain>.GetInstance().mode != GameMain.eMode.GameMain )
 			{
 				m_Timer = 0.0f;
 				return;
@@ -188,7 +188,7 @@ public class RecoverPotGet : EBSingleton<RecoverPotGet>
 			// up on later Wait passes.
 			for( int CharaNo=0; CharaNo<30; CharaNo++ )
 			{
-				CharaData MasterData = CharaData.GetData( CharaNo );
+				CharaData MasterData = CharaDataTbl.GetData( CharaNo );
 				PictureBookData SaveData = PictureBookSaveDataMgr.GetData( (eCharaLabel)CharaNo );
 				// Pot k+1 is due once total happiness reaches (k+1)*Norm, e.g. Norm 100 and last 2
 				// means 300.

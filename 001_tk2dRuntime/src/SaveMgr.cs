@@ -99,7 +99,7 @@ public class SaveMgr
 
     // バトルゲーム中であるなら差し引く
     if ( ( 100.0f <= s_SaveData.Fever ) &&
-         ( FeverModeMain.FEVER_STATE.NORMAL != FeverModeMain.feverMode ) )
+         ( eGameFeverMode.None != FeverModeMain.feverMode ) )
     {
       s_SaveData.Fever = 0.0f;
     }

@@ -95,3 +95,76 @@ public enum eGameSoundBank
 
     BGM          ,
 }
+
+//サウンド管理クラス（子のSoundBankを eGameSoundBank の順 SE, Jingle, BGM で持つ）
+public class SoundManager : MonoBehaviour {
+	private SoundBank[] m_SoundBank;
+	private float m_MasterVolume = 1.0f;
+	private float m_BgmVolume = 1.0f;
+
+	//初期化（子のバンクを作成）
+	public void Init(){
+		m_SoundBank = GetComponentsInChildren<SoundBank>();
+		for( int i=0 ; i<m_SoundBank.Length ; i++ ){
+			m_SoundBank[i].Create( this );
+		}
+	}
+
+	//リソースから読むバンクのクリップを読み込む
+	public void LoadAll(){
+		for( int i=0 ; i<m_SoundBank.Length ; i++ ){
+			if( !m_SoundBank[i].IsLoadFromResorce ){
+				continue;
+			}
+			for( int j=0 ; j<m_SoundBank[i].SoundClipsFileName.Length ; j++ ){
+				m_SoundBank[i].SoundClips[j] = Resources.Load( m_SoundBank[i].SoundClipsBasePath + m_SoundBank[i].SoundClipsFileName[j] ) as AudioClip;
+			}
+		}
+	}
+
+	//SEを鳴らす
+	public void PlaySE(int bank,int soundID){
+		m_SoundBank[bank].Play( soundID,false,false,0.0f,1.0f );
+	}
+
+	//BGMを鳴らす（ループ）
+	public void PlayBGM(int bank,int soundID){
+		PlayBGM( bank,soundID,true,false,0.0f,1.0f );
+	}
+	public void PlayBGM(int bank,int soundID,bool isLoop,bool isFadeIn,float fadeSec,float pitch){
+		m_SoundBank[bank].Play( soundID,isLoop,isFadeIn,fadeSec,pitch );
+	}
+
+	//音を止める
+	public void Stop(int bank,int soundID){
+		m_SoundBank[bank].Stop( soundID );
+	}
+
+	public bool isPlaySoundID(int bank,int soundID){
+		return m_SoundBank[bank].isPlaySoundID( soundID );
+	}
+	public bool isPlaySoundBank(int bank){
+		return m_SoundBank[bank].isPlaySoundBank();
+	}
+
+	//BGM系バンクのローカル音量（BGM音量を掛ける）
+	public void SetLocalVolumeBGM(int bank,float volume){
+		m_SoundBank[bank].localVolume = m_BgmVolume * volume * m_SoundBank[bank].BaseVolume;
+	}
+
+	public float masterVolume{
+		get{ return m_MasterVolume; }
+	}
+	//BGM音量（ジングル、BGMのバンク）
+	public float bgmVolume{
+		set{
+			m_BgmVolume = value;
+			SetLocalVolumeBGM( (int)eGameSoundBank.Jingle,1.0f );
+			SetLocalVolumeBGM( (int)eGameSoundBank.BGM,1.0f );
+		}
+	}
+	//SE音量
+	public float seVolume{
+		set{ m_SoundBank[(int)eGameSoundBank.SE].localVolume = value * m_SoundBank[(int)eGameSoundBank.SE].BaseVolume; }
+	}
+}

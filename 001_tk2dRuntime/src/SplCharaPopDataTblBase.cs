@@ -95,7 +95,7 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 	{
 		int nextLot = -1;
 		// Until the Gotcha tutorial is done nothing can spawn and no cooldown changes.
-		if( !GameMgr.isTutorialDone( eTutorial.Gotcha ) ){
+		if( !GameMgr.isTutorialDone( (int)OptionMenu.ePage.First ) ){
 			return nextLot;
 		}
 		for (int i = 0; i < s_Data.Length; i++)

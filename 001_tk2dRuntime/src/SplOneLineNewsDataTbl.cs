@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using eAllText = SplEnumAllText.eID;
+//using eAllText = SplEnumAllText.eID;
 
 /// <summary>
 /// Holds special messages chosen by game state. Each row pairs a check type and its three float

@@ -46,7 +46,7 @@ public class SplOneLineNewsGenCheck
     {
         // The array length comes from the Num sentinel, so each new check type must be added
         // before Num and registered below.
-        s_Func = new GenCheckFunc[(int)eSplOneLineNewsCheck.Num];
+        s_Func = new GenCheckFunc[(int)eSplOneLineNewsCheck.Max];
 
         //生成チェック
         s_Func[(int)eSplOneLineNewsCheck.None] = GenCheck_None;
