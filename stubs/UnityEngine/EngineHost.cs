@@ -21,6 +21,11 @@ namespace UnityEngine
 		/// Forgets every scene object and starts time, input and PlayerPrefs (in the given file) anew.
 		public static void Reset(string prefsPath, int seed)
 		{
+			foreach (GameObject go in s_Objects)
+			{
+				go.m_Destroyed = true;
+				foreach (Component c in go.m_Components) c.m_Destroyed = true;
+			}
 			s_Objects.Clear();
 			s_PendingDestroy.Clear();
 			s_PendingAwake = null;
@@ -269,7 +274,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (t == typeof(MonoBehaviour) || f.IsNotSerialized) continue;
+					if (t == typeof(MonoBehaviour) || (f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && t.Assembly != typeof(Object).Assembly) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
