@@ -108,7 +108,7 @@ public class EventMain
         else {
             // While the map is in the event, it is asked to return once no characters are left and
             // the counter is 0.
-            if(EBSingleton<MapMgr>.GetInstance().eventType < eGameEventType.ReturnNormal) {
+            if(EBSingleton<MapMgr>.GetInstance().eventType < eGameEventType.Max) {
                 s_EventTimer += Time.deltaTime;
 
                 // 全員乗船済みかつお客さんも居ない

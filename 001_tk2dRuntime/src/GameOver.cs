@@ -174,8 +174,8 @@ public class GameOver : EBSingleton<GameOver>
 		else
 		{
 			// This is the resume path after a load: the shutter is already closed, so no start
-			// animation plays and the state is decided from the current play rhythm.
-			CharaMgr.GetInstance().PlayRhythmExec();
+			// animation plays; the rhythm is refilled for the time away and decides the state.
+			CharaMgr.GetInstance().PlayRhythmExec(false);
 
 			// Rhythm is already at its maximum, so play resumes at once, just as on restart.
 			if(CharaMgr.PlayRhythmMax <= CharaMgr.GetInstance().playRhythm)
