@@ -7,8 +7,8 @@ namespace UnityEngine
 	public class Transform : Component, System.Collections.IEnumerable
 	{
 		public System.Collections.IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
-		internal Transform m_Parent;
-		internal List<Transform> m_Children = new List<Transform>();
+		[System.NonSerialized] internal Transform m_Parent;
+		[System.NonSerialized] internal List<Transform> m_Children = new List<Transform>();
 		public Vector3 localPosition = Vector3.zero;
 		public Vector3 localScale = Vector3.one;
 		public Vector3 localEulerAngles = Vector3.zero;
