@@ -92,7 +92,13 @@ public static class GameMainScene
 		return true;
 	}
 
-	static T Scene<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+	/// The scene's component of type T, active or not.
+	static T Scene<T>() where T : Component
+	{
+		foreach (GameObject go in EngineHost.Objects())
+			if (go.GetComponent<T>() != null) return go.GetComponent<T>();
+		return null;
+	}
 
 	/// One line of the game's own values.
 	public static string State()
@@ -109,7 +115,7 @@ public static class GameMainScene
 		sb.Append(" guests=").Append(chara != null ? chara.charaNumNow : 0);
 		sb.Append(" meter=").Append(chara != null ? chara.playRhythm.ToString("F1") : "-");
 		sb.Append(" fever=").Append(GameMgr.fever.ToString("F1"));
-		sb.Append(" feverMode=").Append(GameMgr.feverMode);
+		sb.Append(" feverMode=").Append(GameMgr.feverMode).Append(" feverLV=").Append(GameMgr.feverLV);
 		sb.Append(" event=").Append(GameMgr.eventType);
 		sb.Append(" flyers=").Append(GameMgr.recoverPotNum);
 		sb.Append(" gameOver=").Append(GameMgr.isGameOver);
@@ -117,6 +123,7 @@ public static class GameMainScene
 		sb.Append(" bgm=").Append(SettingData.BGMVolume.ToString("F2"));
 		sb.Append(" se=").Append(SettingData.SEVolume.ToString("F2"));
 		sb.Append(" handle=").Append(SettingData.HandleMode);
+		sb.Append(" tutorial=").Append(Find("TutorialUI(Clone)") != null ? "on" : "off");
 		return sb.ToString();
 	}
 

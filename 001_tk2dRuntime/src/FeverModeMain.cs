@@ -143,10 +143,9 @@ public class FeverModeMain
 						EBSingleton<GameUIMgr>.GetInstance().DestroyFeverUI();
 					}
 				} else {
-					// MobPos is a copy of the position and is never written back, so this step
-					// does not move the mob.
 					Vector3 MobPos = s_FeverMob.transform.position;
 					MobPos.y += 6.25f * Time.deltaTime;
+					s_FeverMob.transform.position = MobPos;
 
 					if (EBSingleton<CharaMgr>.GetInstance().charaNumNow == 0)
 					{

@@ -157,6 +157,9 @@ public class GameCommonObject : MonoBehaviour
 		// Set before the children are created, so anything they run that reaches the static
 		// helpers sees this instance rather than recursing into CreateInstance.
 		s_Instance = this;
+		// The language is set before the children are made, as ShopManage reads its item names
+		// in its Awake.
+		TextInit();
 
 		for( int i = 0; i < m_CommonObjectPrefab.Length; i++ )
 		{
@@ -196,8 +199,6 @@ public class GameCommonObject : MonoBehaviour
 			}
 		}
 
-		TextInit();
-		
 		// Runs last so every child made above is marked as well.
 		SetDontDestroyOnLoad(gameObject);
 	}

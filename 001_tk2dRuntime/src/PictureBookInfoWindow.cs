@@ -159,7 +159,7 @@ public class PictureBookInfoWindow : MonoBehaviour {
 
        
         Util.CommonSetNum(score, "Game_No", s_ScorePaneName.Length, charaData.Score);
-        Util.CommonSetNum(Total, "Game_No", s_TotalPaneName.Length, m_Data.m_TotalHappy);
+        Util.CommonSetNum(Total, "Game_No", s_TotalPaneName.Length, m_Data.m_TotalNum);
 
         // Happy visits per total visits, in tenths of a percent. Example: 23 / 40 gives 575. At
         // most 1000, which fits the four Shoten digits.

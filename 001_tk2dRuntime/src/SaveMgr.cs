@@ -309,7 +309,7 @@ public class SaveMgr
     }
 
     // The key is stored as decimal text under "FData"; a missing or non-numeric value throws here,
-    // outside the try block, which only catches XmlException.
+    // outside the try block, which only catches the XML read error.
     s_LoadKey = System.UInt32.Parse( PlayerPrefs.GetString( "FData" ) );
     string data = Decode( en_temp_sd, s_LoadKey );
 
@@ -336,7 +336,8 @@ public class SaveMgr
         return eLoadState.NotSaveFile;
       }
     }
-    catch ( XmlException e )
+    // The serializer hands the reader's XmlException on inside an InvalidOperationException.
+    catch ( InvalidOperationException e )
     {
       s_SaveData   = null;
       Debug.Log( "SD Error:" + e.Message );

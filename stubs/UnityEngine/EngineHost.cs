@@ -21,6 +21,10 @@ namespace UnityEngine
 		/// Forgets every scene object and starts time, input and PlayerPrefs (in the given file) anew.
 		public static void Reset(string prefsPath, int seed)
 		{
+			// The last run ends as a quit does: OnDestroy to every awoken behaviour, newest first (so
+			// plugin events the game subscribed are let go).
+			for (int i = s_Objects.Count - 1; i >= 0; i--)
+				foreach (Component c in s_Objects[i].m_Components.ToArray()) if (!c.m_Destroyed) DestroyComponent(c);
 			foreach (GameObject go in s_Objects)
 			{
 				go.m_Destroyed = true;
