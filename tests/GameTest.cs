@@ -13,7 +13,8 @@ public abstract class GameTest : IDisposable
 {
 	protected readonly string m_Prefs = Path.Combine(Path.GetTempPath(), "bath-test-" + Guid.NewGuid().ToString("N") + ".txt");
 
-	/// The game's static values as a new process has them; the outside services' stand-ins keep theirs.
+	/// The game's static values as a new process has them; the outside services' stand-ins keep theirs
+	/// but for the game's subscriptions to their events.
 	static readonly string[] s_Outside = { "AbstractManager", "AndroidJavaObject", "AndroidJavaClass", "FoxPlugin", "GoogleIAB", "GoogleIABManager", "JNI", "PropeAd", "PropeIcon", "TapjoyPlugin" };
 	static readonly List<KeyValuePair<FieldInfo, object>> s_Statics = Snapshot();
 
@@ -22,10 +23,11 @@ public abstract class GameTest : IDisposable
 		List<KeyValuePair<FieldInfo, object>> list = new List<KeyValuePair<FieldInfo, object>>();
 		foreach (Type t in typeof(GameMain).Assembly.GetTypes())
 		{
-			if (t.ContainsGenericParameters || Array.IndexOf(s_Outside, t.Name) >= 0) continue;
+			if (t.ContainsGenericParameters) continue;
+			bool outside = Array.IndexOf(s_Outside, t.Name) >= 0;
 			RuntimeHelpers.RunClassConstructor(t.TypeHandle);
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) list.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+				if (!f.IsLiteral && !f.IsInitOnly && (!outside || typeof(Delegate).IsAssignableFrom(f.FieldType))) list.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
 		}
 		return list;
 	}

@@ -70,16 +70,13 @@ public class SaveTest : GameTest
 		GameMgr.lastLoginTime = DateTime.Now.AddDays(-1);
 		int flyers = GameMgr.recoverPotNum;
 		EngineHost.Quit();
-		try
-		{
-			Boot(3);
-			Wait(4.5f);
-			Assert.True(GameMgr.isSaveTimeError);
-			Assert.Equal(flyers, GameMgr.recoverPotNum);	// no login flyer
-			Assert.True(GameUIMgr.GetInstance().scrollText.GetComponent<TextMesh>().color.a < 1f);	// the ticker pulses
-			SaveMgr.Save(false);
-			Assert.Equal(ahead, SaveMgr.saveData.LastSaveTime);
-		}
-		finally { GameMgr.lastSaveTime = new DateTime(2013, 1, 1); }
+
+		Boot(3);
+		Wait(4.5f);
+		Assert.True(GameMgr.isSaveTimeError);
+		Assert.Equal(flyers, GameMgr.recoverPotNum);	// no login flyer
+		Assert.True(GameUIMgr.GetInstance().scrollText.GetComponent<TextMesh>().color.a < 1f);	// the ticker pulses
+		SaveMgr.Save(false);
+		Assert.Equal(ahead, SaveMgr.saveData.LastSaveTime);	// the save keeps the last good time
 	}
 }

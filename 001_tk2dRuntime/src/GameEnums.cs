@@ -148,19 +148,6 @@ public enum eGameFeverMode
     ReturnNone,
 }
 
-#if false // GameInput.cs の eGameInputState と重複
-public enum eGameInputState
-{
-    Down,
-    Press,
-    Up,
-    /// <summary>
-    /// Unknow is 3, outside the three real input phases.
-    /// </summary>
-    Unknow,
-}
-#endif
-
 public enum eSkillEffectType
 {
     None,
