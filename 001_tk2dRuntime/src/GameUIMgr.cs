@@ -311,7 +311,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 		// 客足回復
 		if (EBSingleton<GameMain>.GetInstance().mode == GameMain.eMode.Shutter) {
 			m_PRRecoverObj.SetActive(true);
-			// The digits are redrawn only when the wait value changes. Clean mode resets this to
+			// The digits are redrawn only when the wait value changes. GameMain mode resets this to
 			// -1, so the next Shutter phase always redraws.
 			if ( m_PRRecoverTime != EBSingleton<CharaMgr>.GetInstance().playRhythmRecoverWait ) {
 					m_PRRecoverTime = EBSingleton<CharaMgr>.GetInstance().playRhythmRecoverWait;
