@@ -31,6 +31,26 @@ public class ShopTest : GameTest
 	}
 
 	[Fact]
+	public void WithBillingUnsupportedABuyShowsTheDevicesMessageAndGrantsNothing()
+	{
+		GoogleIAB.testUnsupported = true;
+		System.IO.StringWriter output = new System.IO.StringWriter();
+		System.IO.TextWriter console = System.Console.Out;
+		try
+		{
+			OpenShop();
+			int flyers = GameMgr.recoverPotNum;
+			System.Console.SetOut(output);
+			Assert.True(GameMainScene.Tap("Item002/Item_Btn_Buy"));
+			Wait(0.5f);
+			Assert.Equal(flyers, GameMgr.recoverPotNum);
+		}
+		finally { GoogleIAB.testUnsupported = false; System.Console.SetOut(console); }
+		Assert.Contains("Message box: [] " + AllText.GetText(eAllText.SS_BadRequest), output.ToString());
+		Assert.Equal(ShopMenu.eMode.Select, ShopMenu.GetInstance().mode);
+	}
+
+	[Fact]
 	public void APaidPurchaseGrantsItsFlyersSavesAndIsConsumed()
 	{
 		OpenShop();

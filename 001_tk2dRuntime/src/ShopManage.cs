@@ -209,7 +209,7 @@ public class ShopManage :  MonoBehaviour {
 	public void ShopManage_NotSupported(string error)
 	{
 			m_Supported = false;
-			m_State = eState.End;
+			m_State = eState.Wait;
 	}
 
 	/// <summary>

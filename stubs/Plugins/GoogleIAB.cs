@@ -1,7 +1,8 @@
 // Stand-in for Prime31's Google Play billing plugin (GoogleIAB, GoogleIABManager, GooglePurchase,
-// GoogleSkuInfo). No Google Play here: billing is supported; the inventory holds only purchases
-// not yet consumed; a purchase answers unpaid unless a test has set GoogleIAB.testPays.
-// Test hooks: GoogleIAB.testPays, GoogleIAB.AddTestPurchase(productId), GoogleIAB.ownedPurchases.
+// GoogleSkuInfo). No Google Play here: billing is supported unless a test has set
+// GoogleIAB.testUnsupported; the inventory holds only purchases not yet consumed; a purchase
+// answers unpaid unless a test has set GoogleIAB.testPays.
+// Test hooks: GoogleIAB.testPays, testUnsupported, AddTestPurchase(productId), ownedPurchases.
 using System;
 using System.Collections.Generic;
 using Prime31;
@@ -27,6 +28,8 @@ public static class GoogleIAB
 {
 	// Set by a test to make purchaseProduct pay.
 	public static bool testPays;
+	// Set by a test to make init answer that billing is not supported.
+	public static bool testUnsupported;
 	// Purchases paid and not yet consumed (what a restore finds).
 	public static readonly List<GooglePurchase> ownedPurchases = new List<GooglePurchase>();
 	static int s_OrderCount;
@@ -50,8 +53,8 @@ public static class GoogleIAB
 
 	public static void init(string publicKey)
 	{
-		Debug.Log("GoogleIAB: billing supported");
-		GoogleIABManager.BillingSupported();
+		Debug.Log("GoogleIAB: billing " + (testUnsupported ? "not supported" : "supported"));
+		GoogleIABManager.BillingSupported(!testUnsupported);
 	}
 
 	public static void queryInventory(string[] skus)
@@ -100,8 +103,8 @@ public static class GoogleIAB
 public class GoogleIABManager : AbstractManager
 {
 	public static event Action billingSupportedEvent;
-#pragma warning disable CS0067 // the stand-in's billing is always supported and its inventory never fails
 	public static event Action<string> billingNotSupportedEvent;
+#pragma warning disable CS0067 // the stand-in's inventory never fails
 	public static event Action<string> queryInventoryFailedEvent;
 #pragma warning restore CS0067
 	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
@@ -113,9 +116,10 @@ public class GoogleIABManager : AbstractManager
 	static GoogleIABManager s_Instance;
 	readonly List<Action> m_NextFrame = new List<Action>();
 
-	internal static void BillingSupported()
+	internal static void BillingSupported(bool supported)
 	{
-		if (billingSupportedEvent != null) billingSupportedEvent();
+		if (supported) { if (billingSupportedEvent != null) billingSupportedEvent(); }
+		else if (billingNotSupportedEvent != null) billingNotSupportedEvent("Billing service unavailable on device.");
 	}
 
 	internal static void InventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
