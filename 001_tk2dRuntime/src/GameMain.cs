@@ -101,7 +101,7 @@ public class GameMain : EBSingleton<GameMain> {
 	/// </summary>
 	private void OnDestroy()
 	{
-		// Stops the three channels of the SE_MAIN2 bank and restores its volume, because the fever
+		// Stops the three channels of the BGM bank and restores its volume, because the fever
 		// ducking set in Update would otherwise carry over.
 		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 0);
 		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 2);
@@ -129,7 +129,7 @@ public class GameMain : EBSingleton<GameMain> {
 
 		if (GameCommonObject.gameSoundMgr.isPlaySoundBank((int)eGameSoundBank.Jingle))
 		{
-			// Halves the SE_MAIN2 bank whenever the FEVER bank is playing, and restores it every
+			// Halves the BGM bank whenever the Jingle bank is playing, and restores it every
 			// frame otherwise.
 			GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBank.BGM, 0.5f);
 		} else {

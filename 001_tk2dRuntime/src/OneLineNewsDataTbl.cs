@@ -1,7 +1,5 @@
 using UnityEngine;
 
-//using eAllText = SplEnumAllText.eID;
-
 /// <summary>
 /// One entry in the general tip table. ID orders the tips within a theme level, SetLevel is matched
 /// against the player's theme level, and MesTextLabel is resolved to the displayed string through

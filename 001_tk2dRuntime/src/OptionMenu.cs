@@ -549,9 +549,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		m_SeBtn.transform.localPosition = new Vector3( m_SeVolume.pos.x , m_SeBtn.transform.localPosition.y , -0.01f );
 		float l_se = ( m_SeVolume.pos.x - s_VolumeMinX ) / s_VolumeToSlider;
 		GameCommonObject.gameSoundMgr.seVolume = l_se;
-		// SE volume also updates the Game BGM group.
-		//GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( GameMgr.BGMGroup.Game );
-		//GameCommonObject.gameSoundMgr.SetLocalVolumeSE( GameCommonSoundMgr.SEGroup.Normal );	// seVolume が SE バンクに反映する
+		// Setting seVolume applies the volume to the SE bank.
 		SettingData.SEVolume = l_se;
 
 		m_SeVolume.transform.localScale = new Vector3( SettingData.SEVolume, 1f, 1f );

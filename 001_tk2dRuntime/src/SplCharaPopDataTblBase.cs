@@ -94,7 +94,7 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 	public static int GetSplLotID(int LotLv)
 	{
 		int nextLot = -1;
-		// Until the Gotcha tutorial is done nothing can spawn and no cooldown changes.
+		// Until the first tutorial page is done nothing can spawn and no cooldown changes.
 		if( !GameMgr.isTutorialDone( (int)OptionMenu.ePage.First ) ){
 			return nextLot;
 		}

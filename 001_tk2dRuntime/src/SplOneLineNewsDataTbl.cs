@@ -1,7 +1,5 @@
 using UnityEngine;
 
-//using eAllText = SplEnumAllText.eID;
-
 /// <summary>
 /// Holds special messages chosen by game state. Each row pairs a check type and its three float
 /// parameters with a text label.

@@ -44,8 +44,8 @@ public class SplOneLineNewsGenCheck
     /// </summary>
     public static void Init()
     {
-        // The array length comes from the Num sentinel, so each new check type must be added
-        // before Num and registered below.
+        // The array length comes from the Max sentinel, so each new check type must be added
+        // before Max and registered below.
         s_Func = new GenCheckFunc[(int)eSplOneLineNewsCheck.Max];
 
         //生成チェック
