@@ -58,6 +58,17 @@ public class BathLoopTest : GameTest
 	}
 
 	[Fact]
+	public void TheFaucetRaisesTheRarestGuestsShareOfTheDraw()
+	{
+		Boot();
+		EquipmentMgr.BuyEquip(eEquipmentType.Faucet, 4);
+		EquipmentMgr.SetEquip(eEquipmentType.Faucet, 4);
+		// row 104: weights 33, 22, 22, 22 and Sukunahikona's 1, which the faucet raises to 3
+		int drawn = Enumerable.Range(0, 3000).Count(i => CharaPopDataTblBase.LotChara(104) == eCharaLabel.Sukunahikona);
+		Assert.InRange(drawn, 60, 120);
+	}
+
+	[Fact]
 	public void ASpecialGuestComesOnlyWhenItsComboConditionHoldsAndItsCooldownIsSaved()
 	{
 		Boot(2);

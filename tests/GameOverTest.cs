@@ -65,11 +65,14 @@ public class GameOverTest : GameTest
 		Assert.Equal(GameMain.eMode.GameMain, GameMain.GetInstance().mode);
 		Assert.InRange(CharaMgr.GetInstance().playRhythm, 7f, 10f);
 
-		// Away long enough to refill it all: play resumes at the start, without the window.
+		// Away long enough to refill it all: play resumes at the start, without the window; fever is
+		// lost only for each 30 days away.
 		BootAtGameOver();
-		ComeBackAfter(180);
+		GameMgr.fever = 60f;
+		ComeBackAfter(60 * 24);
 		Assert.Equal(GameMain.eMode.GameMain, GameMain.GetInstance().mode);
 		Assert.False(GameMgr.isGameOver);
+		Assert.InRange(GameMgr.fever, 55f, 65f);
 	}
 
 	[Fact]

@@ -34,6 +34,38 @@ public class OptionTest : GameTest
 	}
 
 	[Fact]
+	public void AHelpPageDraggedPastARowStillCountsAsAFlickJustAfterTheRelease()
+	{
+		Boot();
+		Wait(1f);
+		GameMainScene.Tap("Btn_04");
+		Wait(1f);
+		CommonFlick flick = GameMainScene.Find("Tutorial01_05Null").GetComponentInChildren<CommonFlick>();
+		GameMainScene.Drag("TutorialNull", 0f, 100f);
+		Assert.True(flick.IsFlicking());
+		Wait(0.2f);
+		Assert.False(flick.IsFlicking());
+	}
+
+	[Fact]
+	public void AButtonWithAMissingHitObjectIsPressedThroughTheOthers()
+	{
+		Boot();
+		Wait(1f);
+		GameObject jdg = new GameObject("Jdg");
+		CommonUIButton button = new CommonUIButton();
+		Assert.True(button.Create(CameraMgr.GetInstance().GUICamera, null, null, new GameObject[] { null, jdg }, CommonUIButton.eType.Simple));
+		Vector3 p = GameMainScene.ScreenPoint(jdg);
+		EngineHost.SetPointer(true, p);	// the finger as the next frame reads it
+		Assert.False(button.HitCheck(true, true));
+		EngineHost.Frame(GameMainScene.FrameTime);
+		EngineHost.SetPointer(false, p);
+		Assert.True(button.HitCheck(true, true));
+		button.Disable();
+		button.Enable();
+	}
+
+	[Fact]
 	public void TheFirstGameOverEndsTheTutorialOnce()
 	{
 		Boot();

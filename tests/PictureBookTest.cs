@@ -45,6 +45,9 @@ public class PictureBookTest : GameTest
 	{
 		Boot();
 		Wait(1f);
+		for (int i = 0; i < 10; i++) PictureBookSaveDataMgr.AddTotalCharacter(PictureBookSaveDataMgr.GetSaveData()[i].Label, true);
+		Wait(0.1f);
+		Assert.NotNull(GameMainScene.Find("New_No04"));	// the balloon's tens digit: 10 new
 		foreach (PictureBookData d in PictureBookSaveDataMgr.GetSaveData()) PictureBookSaveDataMgr.AddTotalCharacter(d.Label, true);
 		GameMainScene.Tap("Btn_02");
 		Assert.Equal(GameMain.eMode.ViewComplete, Mode);

@@ -61,6 +61,23 @@ public class SaveTest : GameTest
 	}
 
 	[Fact]
+	public void ASaveWithoutTheTutorialPagesStartsWithNoneDone()
+	{
+		PlayAndQuit();
+		uint key = uint.Parse(PlayerPrefs.GetString("FData"));
+		string data = SaveMgr.Decode(PlayerPrefs.GetString("MData"), key);
+		int start = data.IndexOf("<TutorialDone>"), end = data.IndexOf("</TutorialDone>") + "</TutorialDone>".Length;
+		PlayerPrefs.SetString("MData", SaveMgr.Encode(data.Remove(start, end - start), key));
+		PlayerPrefs.Save();
+
+		Boot();
+		Wait(1f);
+		Assert.Equal(4321, GameMgr.score);
+		Assert.False(GameMgr.isTutorialDone(0));
+		Assert.NotNull(GameMainScene.Find("TutorialUI(Clone)"));
+	}
+
+	[Fact]
 	public void AClockSetBackBeforeTheLastSaveIsCaught()
 	{
 		Boot(3);

@@ -28,8 +28,8 @@ public class AppIconWindow : MonoBehaviour
 			Vector3 pos = sub.transform.position;
 
 			// Converts the markers' world positions to GUI pixels (origin top-left) so OnGUI can
-			// draw the icons there; y is divided by the GUI camera size.
-			float scrX = Screen.width * 0.5f + Screen.height * pos.x * 0.5f;
+			// draw the icons there; x and y are divided by the GUI camera size.
+			float scrX = Screen.width * 0.5f + Screen.height * pos.x * 0.5f / CameraMgr.GetGuiSize();
 			float scrY = Screen.height * 0.5f - Screen.height * pos.y * 0.5f / CameraMgr.GetGuiSize();
 
 			m_IconPos[i] = new Vector2( scrX, scrY );
@@ -97,13 +97,14 @@ public class AppIconWindow : MonoBehaviour
 
 				Graphics.DrawTexture( rect, icons[i] );
 
-				if( Input.GetButtonDown("Fire1") ) {
+				if( Event.current.type == EventType.MouseDown && Input.GetButtonDown("Fire1") ) {
 					Vector3 tapPos = Input.mousePosition;
 					// Input.mousePosition has its origin at the bottom-left; it is flipped to
 					// match GUI rects.
 					tapPos.y = Screen.height - tapPos.y;
 
-					// isClick keeps one tap from opening more than one icon.
+					// Only the tap's MouseDown event is taken, and isClick keeps it from opening more
+					// than one icon.
 					if(rect.Contains(tapPos) && isClick == false) {
 						PropeIcon.ClickIcon(i);
 						isClick = true;

@@ -133,7 +133,7 @@ public class CharaJumpExec : MonoBehaviour
 				GenSplashEffect(chara);
 			}
 			break;
-		case 2:
+		default:
 			pos = chara.targetPos;
 			// Bathing may be refused; the guest then stays at targetPos and is checked again next
 			// frame.
@@ -374,7 +374,7 @@ public class CharaJumpExec : MonoBehaviour
 				GenSplashEffect(chara);
 			}
 			break;
-		case 2:
+		default:
 			pos = chara.targetPos;
 			if(true == chara.BathingStartCheck()){
 				// The overlay is destroyed only once bathing starts; until then, case 2 keeps

@@ -589,7 +589,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 							// Seconds left over once the meter was full; each full 30 days
 							// (2,592,000 seconds) costs 50 fever.
 							float truelastChangeDeltaSec = lastChangeDeltaSec-(PlayRhythmMax-oldRhythm)*recoverBaseTimer;
-							float feberCount = Mathf.FloorToInt(truelastChangeDeltaSec/(60*24*30));
+							float feberCount = Mathf.FloorToInt(truelastChangeDeltaSec/(60*60*24*30));
 							if( 1.0f <= feberCount)
 							{
 								GameMgr.fever-=50*feberCount;
@@ -604,7 +604,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 				{
 					float oldRhythm = m_PlayRhythm;
 					float truelastChangeDeltaSec = lastChangeDeltaSec-(PlayRhythmMax-oldRhythm)*recoverBaseTimer;
-					float feberCount = Mathf.FloorToInt(truelastChangeDeltaSec/(60*24*30));
+					float feberCount = Mathf.FloorToInt(truelastChangeDeltaSec/(60*60*24*30));
 					if( 1.0f <= feberCount)
 					{
 						GameMgr.fever-=50*feberCount;

@@ -214,15 +214,14 @@ public class CharaPopDataLine {
         return result;
     }
     /// <summary>
-    /// RateMax is the raw sum without the faucet bonus, while LotChara steps through GetRate. When
-    /// the bonus applies, the bands overrun RateMax, and the entries past the end become harder to
-    /// draw.
+    /// RateMax sums GetRate, faucet bonus included, so it spans the same bands LotChara steps
+    /// through.
     /// </summary>
     public float RateMax {
         get{
             float max = 0;
             for (int i = 0; i < Data.Length;i++ ) {
-                max += Data[i].Rate;
+                max += GetRate(i);
             }
             return max;
         }
@@ -241,12 +240,12 @@ public class CharaPopDataTblBase : DataTblBase<CharaPopDataLine>
 		for( int i=0; i<s_Data.Length; i++ ) {
 			if( ID==s_Data[i].ID ) {
 				float Max = s_Data[i].RateMax;
-				// Lot lies in [0, Max], and Random.value can return exactly 1. If Lot equals Max,
-				// no band matches, and the draw falls through to TestOyaji.
+				// Lot lies in [0, Max], and Random.value can return exactly 1. A Lot equal to Max
+				// falls in the last band.
 				float Lot = Random.value * Max;
 				float CurMax = 0;
 				for( int j=0; j<s_Data[i].Data.Length; j++ ) {
-					if( CurMax<=Lot && Lot<(CurMax+s_Data[i].GetRate(j)) ) {
+					if( CurMax<=Lot && ( Lot<(CurMax+s_Data[i].GetRate(j)) || j==s_Data[i].Data.Length-1 ) ) {
                         // If the drawn guest is already at MaxNum, the draw is not retried. It
                         // yields TestOyaji instead.
                         if (EBSingleton<CharaMgr>.GetInstance().GetCharaNum(s_Data[i].Data[j].Label) < s_Data[i].Data[j].MaxNum) {

@@ -210,11 +210,10 @@ public class CommonFlick : MonoBehaviour
 		{
 			m_MoveOK = false;
 			m_TotalMove = 0f;
-			m_FlickingTimer = 0f;
 		}
 		
 		// Dragging past one row's height counts as a flick for 0.1 s more, so buttons under the
-		// list can ignore the release.
+		// list can ignore the release; the release frame leaves the timer running down from there.
 		if( m_PosToOfsY < m_TotalMove )
 		{
 			m_FlickingTimer = 0.1f;

@@ -187,6 +187,7 @@ public class CommonUIButton
 		// restored.
 		bool[] JdgObjBackup = new bool[m_JDGObj.Length];
 		for(int idx=0;idx<m_JDGObj.Length;idx++){
+			if(null == m_JDGObj[idx]){ continue ;}
 			JdgObjBackup[idx] = m_JDGObj[idx].activeSelf;
 			if(JdgObjIsActive){m_JDGObj[idx].SetActive(true);}
 		}
@@ -195,6 +196,7 @@ public class CommonUIButton
 			hitRess = RayCast(isButtonUP);
 		}
 		for(int idx=0;idx<m_JDGObj.Length;idx++){
+			if(null == m_JDGObj[idx]){ continue ;}
 			if(JdgObjIsActive){m_JDGObj[idx].SetActive(JdgObjBackup[idx]);}
 		}
 		
@@ -287,6 +289,7 @@ public class CommonUIButton
 		if(!hold){ per = 1f / per; }
 		foreach( BoxCollider col in m_Collider )
 		{
+			if(null == col){ continue ;}
 			Vector3 kNewSize = col.size;
 			kNewSize *= per;
 			col.size = kNewSize;
@@ -325,6 +328,7 @@ public class CommonUIButton
 		
 		for(int i=0;i<m_JDGObj.Length;++i)
 		{
+			if(null == m_JDGObj[i]){ continue ;}
 			Transform t = m_JDGObj[i].transform;
 			SetButtonDisableColor(t.gameObject);
 			foreach(Transform tc in t)
@@ -365,6 +369,7 @@ public class CommonUIButton
 		
 		for(int i=0;i<m_JDGObj.Length;++i)
 		{
+			if(null == m_JDGObj[i]){ continue ;}
 			Transform t = m_JDGObj[i].transform;
 			SetButtonEnableColor(t.gameObject);
 			foreach(Transform tc in t)

@@ -113,8 +113,8 @@ public class GameCommonObject : MonoBehaviour
 	public static void StopJingle(eGameJingle Jingle)
 	{
 		CreateInstance();
-		// The jingle ID is passed where Stop takes a channel index, so this stops channel
-		// (int)Jingle, not a lookup by sound ID.
+		// Stop takes the sound ID (SoundBank.Stop stops the players holding it), so this stops
+		// that jingle.
 		gameSoundMgr.Stop(CATEGORY_JINGLE,(int)Jingle);
 	}
 

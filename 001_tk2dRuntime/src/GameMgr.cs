@@ -147,9 +147,10 @@ public class GameMgr
 			s_LastReviewTime = SaveMgr.saveData.LastReviewTime;
 			s_DoneCompleteView = SaveMgr.saveData.DoneCompleteView;
 
-			// A save with no tutorial array leaves s_TutorialDone as it was, which is still null
-			// on a first Init, so isTutorialDone would then throw.
+			// A save with no tutorial array leaves s_TutorialDone as it was, or starts it with no
+			// page done on a first Init.
 			if (SaveMgr.saveData.TutorialDone != null) s_TutorialDone = SaveMgr.saveData.TutorialDone;
+			else if (s_TutorialDone == null) s_TutorialDone = new bool[5];
 
 			// Fields added in later save versions are read only when the save is new enough. Older
 			// saves keep the defaults.

@@ -194,9 +194,9 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 				Util.FindChild(m_GameMainUIObj, "New_No04").SetActive(false);
 				Util.FindChild(m_GameMainUIObj, "New_No05").SetActive(false);
 
-				// Counts above 10 use the two digit slots New_No05 and New_No04. Counts up to 10
+				// Counts from 10 up use the two digit slots New_No05 and New_No04. Counts up to 9
 				// use the single slot New_No02.
-				if (10 < NewCount) {
+				if (9 < NewCount) {
 					GameObject[]	NewNoObj	= { Util.FindChild(m_GameMainUIObj, "New_No05"), Util.FindChild(m_GameMainUIObj, "New_No04") };
 					Util.CommonSetNum(NewNoObj,	"Game_Bonus", 2, NewCount);
 				}

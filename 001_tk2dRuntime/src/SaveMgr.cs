@@ -360,7 +360,7 @@ public class SaveMgr
   public static eLoadState DebugLoad()
   {
     string en_temp_sd = PlayerPrefs.GetString( "MData" );
-    s_LoadKey = System.UInt32.Parse( PlayerPrefs.GetString( "FData" ) );
+    s_LoadKey = ( en_temp_sd == string.Empty ) ? 0xffffffff : System.UInt32.Parse( PlayerPrefs.GetString( "FData" ) );
     // 0xffffffff is the unset value of s_LoadKey, so a parsed key equal to it is treated as having
     // no save. Save can produce that value too when Random.value returns exactly 1.
     if ( en_temp_sd == string.Empty || s_LoadKey == 0xffffffff )
@@ -386,7 +386,7 @@ public class SaveMgr
 
       s_DebugSaveData = serializer.Deserialize( reader ) as SaveData;
     }
-    catch ( XmlException e )
+    catch ( InvalidOperationException e )
     {
       Debug.Log( "SD Error:" + e.Message );
       return eLoadState.SaveFileReadError;
