@@ -322,7 +322,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		else
 		{
 			// Middle rows map to one unit of depth each; row 3 gives z in (-3, -2].
-			z = -Random.Range(1*(notemp-1),1*notemp);
+			z = -Random.Range(1f*(notemp-1),1f*notemp);
 		}
 		charaChara.Create(Label,new Vector3(x,0,z),no);
 

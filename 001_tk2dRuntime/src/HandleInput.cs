@@ -175,11 +175,10 @@ public class HandleInput : MonoBehaviour
 			{
 				m_Step = 0;
 				m_InputID = -1;
+				return;
 			}
 		}
 
-		// inputData can already be in the Up state here, yet the raycast can still restart a drag
-		// under the same ID.
 		if(RayCast(inputData.Pos))
 		{
 			m_MoveLastFrame = false;

@@ -38,10 +38,9 @@ public class OptionMenu : EBSingleton<OptionMenu>
     { 4.55f, 6.68f, 4.16f, 2.1f, 0.7f };
 
 	/// <summary>
-	/// Volume is mapped to slider x as MinX + volume * 1.11; volume 1 gives 0.76, slightly past
-	/// MaxX 0.73, so full volume clamps to about 0.973.
+	/// Volume is mapped to slider x as MinX + volume * 1.08, so volume 0 to 1 spans MinX to MaxX.
 	/// </summary>
-	private static float s_VolumeToSlider	= 1.11f;
+	private static float s_VolumeToSlider	= 1.08f;
 	private static float s_VolumeMinX		= -0.35f;
 	private static float s_VolumeMaxX		= 0.73f;
 
@@ -531,8 +530,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 	{
 		m_BgmVolume.InputCheck();
 		m_BgmBtn.transform.localPosition = new Vector3( m_BgmVolume.pos.x , m_BgmBtn.transform.localPosition.y , -0.01f );
-		// This is the inverse of the slider mapping: x = MinX gives 0, and x = MaxX gives about
-		// 0.973.
+		// This is the inverse of the slider mapping: x = MinX gives 0, and x = MaxX gives 1.
 		float l_vol = ( m_BgmVolume.pos.x - s_VolumeMinX ) / s_VolumeToSlider;
 		GameCommonObject.gameSoundMgr.bgmVolume = l_vol;
 		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM( (int)eGameSoundBank.BGM, 1.0f );

@@ -317,7 +317,7 @@ public class PictureBook : EBSingleton<PictureBook> {
     void SelectExec()
     {
         //レビュー
-        if (GameMgr.reviewStep == 0 && GameMgr.lastReviewTime < DateTime.Now && GameMgr.lastReviewTime.Day != DateTime.Now.Day)
+        if (GameMgr.reviewStep == 0 && GameMgr.lastReviewTime < DateTime.Now && GameMgr.lastReviewTime.Date != DateTime.Now.Date)
         {
             if (PictureBookSaveDataMgr.completeRate > 0 && GameMgr.recoverPotNum <= 0)
             {

@@ -216,12 +216,11 @@ public class SplCharaPopDataTbl : SplCharaPopDataTblBase
             				 new CharaPopData[]{
 					    new CharaPopData(eCharaLabel.Kaiser,  100 , 1 ), 
 					} ), 508);
-		// OldMan1 is listed twice, so it holds 50 of the 100 weight, and OldMan2 gets none.
 		SetData( 19, new SplCharaPopDataLine( 509,-1, 1f,    0 ,-1,new SplCharaGenCheck[]{new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] ),new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] ),new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] )},
             				 new CharaPopData[]{
 					    new CharaPopData(eCharaLabel.TestOyaji,  50 , 1 ), 
 					    new CharaPopData(eCharaLabel.OldMan1 ,  25, 1 ), 
-					    new CharaPopData(eCharaLabel.OldMan1, 25, 1 ), 
+					    new CharaPopData(eCharaLabel.OldMan2, 25, 1 ), 
 					} ), 509);
 		// A GenRate of 0.0014 is about one success in 714 rolls.
 		SetData( 20, new SplCharaPopDataLine( 510,-1, 0.0014f, 8 ,0, new SplCharaGenCheck[]{new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] ),new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] ),new SplCharaGenCheck(eSplCharaPopCheck.None, new float[3] )},

@@ -72,7 +72,7 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 				{
 					// Weighted pick over the rows' Rate values. With rates 30 and 70 and RateMax
 					// 100, a lot of 45 lands in the second slot.
-					if (check <= lot && lot < check + s_Data[i].Data[j].Rate) {
+					if (check <= lot && (lot < check + s_Data[i].Data[j].Rate || j == s_Data[i].Data.Length - 1)) {
 						
 						if(EBSingleton<CharaMgr>.GetInstance().GetCharaNum( s_Data[i].Data[j].Label ) < s_Data[i].Data[j].MaxNum){
 							return s_Data[i].Data[j].Label;

@@ -42,8 +42,9 @@ public class Steam : MonoBehaviour
 			// Emitter i shows from 30 + 2.5 × i degrees up to just under 50; for example, emitter
 			// 3 starts at 37.5. Above 50 all of them are hidden.
 			float a = 30 + 2.5f * i;
-			// This assumes all eight Pos_ children exist. A missing child leaves a null slot, and
-			// that slot fails here.
+			// A missing Pos_ child left its slot empty.
+			if(m_SteamEff[i] == null)
+				continue;
 			m_SteamEff[i].SetActive(a <= temp && temp < 50);
 		}
 	}

@@ -90,6 +90,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_mes = JNI.NewStringUTF(mes);
 			IntPtr p_ok = JNI.NewStringUTF("OK");
 			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox1,p_title,p_mes,p_ok);
+			m_state=1;
 		}
 
 	}
@@ -104,6 +105,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_ok = JNI.NewStringUTF("OK");
 			IntPtr p_cancel = JNI.NewStringUTF("CANCEL");
 			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
+			m_state=1;
 		}
 		
 	}
@@ -115,6 +117,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_ok = JNI.NewStringUTF(ok);
 			IntPtr p_cancel = JNI.NewStringUTF(cancel);
 			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
+			m_state=1;
 		}
 		
 	}
