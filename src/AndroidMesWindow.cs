@@ -4,12 +4,12 @@ using System;
 
 /// <summary>
 /// Bridges to a Java message box through raw JNI. The static wrappers do nothing without an
-/// instance, and Start must have run before any message call, since it fills MsgBoxClass and the
+/// instance, and Start must have run before any message call, since it fills MsgBoxObj and the
 /// method IDs.
 /// </summary>
 public class AndroidMesWindow : MonoBehaviour {
 	public static AndroidMesWindow instance;
-	IntPtr MsgBoxClass;
+	IntPtr MsgBoxObj;
 
 	int ptr_msgBox1;
 	int ptr_msgBox2;
@@ -39,7 +39,7 @@ public class AndroidMesWindow : MonoBehaviour {
 
 		// A JNI local reference is only valid during the current call; the global reference keeps
 		// the box object usable in later frames.
-		MsgBoxClass = JNI.NewGlobalRef(obj);
+		MsgBoxObj = JNI.NewGlobalRef(obj);
 		
 		Debug.Log("Msg box tester");
 
@@ -89,7 +89,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_title = JNI.NewStringUTF(title);
 			IntPtr p_mes = JNI.NewStringUTF(mes);
 			IntPtr p_ok = JNI.NewStringUTF("OK");
-			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox1,p_title,p_mes,p_ok);
+			JNI.CallVoidMethod(MsgBoxObj,ptr_msgBox1,p_title,p_mes,p_ok);
 			m_state=1;
 		}
 
@@ -104,7 +104,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_mes = JNI.NewStringUTF(mes);
 			IntPtr p_ok = JNI.NewStringUTF("OK");
 			IntPtr p_cancel = JNI.NewStringUTF("CANCEL");
-			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
+			JNI.CallVoidMethod(MsgBoxObj,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
 			m_state=1;
 		}
 		
@@ -116,7 +116,7 @@ public class AndroidMesWindow : MonoBehaviour {
 			IntPtr p_mes = JNI.NewStringUTF(mes);
 			IntPtr p_ok = JNI.NewStringUTF(ok);
 			IntPtr p_cancel = JNI.NewStringUTF(cancel);
-			JNI.CallVoidMethod(MsgBoxClass,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
+			JNI.CallVoidMethod(MsgBoxObj,ptr_msgBox2,p_title,p_mes,p_ok,p_cancel);
 			m_state=1;
 		}
 		
@@ -129,10 +129,10 @@ public class AndroidMesWindow : MonoBehaviour {
 	/// </summary>
 	public int _CheckMessageEnd(){
 		int ret = 0;
-		int r = JNI.CallBooleanMethod(MsgBoxClass,ptr_IsEnd);
+		int r = JNI.CallBooleanMethod(MsgBoxObj,ptr_IsEnd);
 		if (r!=0){
 			m_state=0;
-			ret = JNI.CallIntMethod(MsgBoxClass,ptr_getBtnIndex);
+			ret = JNI.CallIntMethod(MsgBoxObj,ptr_getBtnIndex);
 			ret++;
 		}
 		return ret;

@@ -16,29 +16,29 @@ public class URLSchemeCheck {
 	}
 
 	public static string[] InstallURLScheme(string[] urls) {
-		bool[] array = new bool[urls.Length];
-		int num = 0;
+		bool[] installed = new bool[urls.Length];
+		int installedNum = 0;
 		int i;
 		for (i = 0; i < urls.Length; i++)
 		{
-			array[i] = URLSchemeCheck.IsURLScheme(urls[i]);
-			if (array[i])
+			installed[i] = URLSchemeCheck.IsURLScheme(urls[i]);
+			if (installed[i])
 			{
-				num++;
+				installedNum++;
 			}
 		}
 		// The first pass counts matches so the result array is sized exactly and keeps the input
 		// order.
-		int num2 = 0;
-		string[] array2 = new string[num];
+		int index = 0;
+		string[] installedUrls = new string[installedNum];
 		for (i = 0; i < urls.Length; i++)
 		{
-			if (array[i])
+			if (installed[i])
 			{
-				array2[num2] = urls[i];
-				num2++;
+				installedUrls[index] = urls[i];
+				index++;
 			}
 		}
-		return array2;
+		return installedUrls;
 	}
 }
