@@ -88,7 +88,7 @@ public class BathTempMgr
 
 			// The next step's base drift is random in -3.364..-1.364, so the water always tends to
 			// cool.
-			s_TempSpeed = -3.364f + 2.0f * Random.value;
+			s_TempSpeed = GameValueDefine.BathTempChangeMin + 2.0f * Random.value;
 
 			// The result is clamped to 0..100.
 			if(s_Temp <  0.0f) s_Temp = 0.0f;
@@ -102,6 +102,6 @@ public class BathTempMgr
 	public static float CalcWaterEffect(float Water)
 	{
 		// x = 27 * Water. For Water 1: x = 27, -0.0127*729 + 0.9039*27 ≈ 15.15.
-		return -0.0127f * Mathf.Pow(270.0f * Water * 0.1f, 2.0f) + 0.9039f * (270.0f * Water * 0.1f);
+		return GameValueDefine.BathTempCoef1 * Mathf.Pow(270.0f * Water * 0.1f, 2.0f) + GameValueDefine.BathTempCoef2 * (270.0f * Water * 0.1f);
 	}
 }

@@ -78,7 +78,7 @@ public class CharaData
 		{
 			// Each kraan level widens the comfort range by 0.2 on both sides, and before the first
 			// tutorial is done it widens by another 2.5 on each side.
-			float temp = m_TempLowLimit-EquipmentMgr.kraanLV*0.2f;
+			float temp = m_TempLowLimit-EquipmentMgr.kraanLV*GameValueDefine.KraanLVBonus;
 			if( !GameMgr.isTutorialDone(0) )
 			{
 				temp-=2.5f;
@@ -91,7 +91,7 @@ public class CharaData
 	{
 		get
 		{
-			float temp = m_TempHighLimit+EquipmentMgr.kraanLV*0.2f;
+			float temp = m_TempHighLimit+EquipmentMgr.kraanLV*GameValueDefine.KraanLVBonus;
 			if( !GameMgr.isTutorialDone(0) )
 			{
 				temp+=2.5f;

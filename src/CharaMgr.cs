@@ -79,7 +79,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		{
 			// Seconds of real time per recovered meter point; bath level 4 gives 60 - 10 = 50
 			// seconds.
-			return 60.0f - EquipmentMgr.bathLV * 2.5f;
+			return 60.0f - EquipmentMgr.bathLV * GameValueDefine.BathLVBonus;
 		}
 	}
 
@@ -426,10 +426,10 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		{
 			// Wave size grows by one per 10 seconds open, clamped to 1 to 12; after 30 seconds, 12
 			// - 90/10 = 3 guests.
-			int tempnum = Mathf.CeilToInt(12.0f - ( PlayRhythmMax - m_OpenElapseCount ) / 10.0f);
-			if( 12 < tempnum)
+			int tempnum = Mathf.CeilToInt(GameValueDefine.GuestMax - ( PlayRhythmMax - m_OpenElapseCount ) / 10.0f);
+			if( GameValueDefine.GuestMax < tempnum)
 			{
-				tempnum = 12;
+				tempnum = GameValueDefine.GuestMax;
 			}
 			if( tempnum <= 0 )
 			{
@@ -493,7 +493,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 			if( rate < m_GenTimer )
 			{
 				//お客さんMAXは199まで
-				int charmax = 199;
+				int charmax = GameValueDefine.GuestMax_Fevar;
 				if( charaNumNow < charmax )
 				{
 					int LotLv = EquipmentMgr.LotGuestLevel();
@@ -625,7 +625,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
         int baseScore = charData.Score;
 
 		//ｽｺｱｺｳｶﾞ設備はLVごとに5％UP
-		int plusScore = baseScore+Mathf.CeilToInt(baseScore*0.05f*EquipmentMgr.gimmickLV);
+		int plusScore = baseScore+Mathf.CeilToInt(baseScore*GameValueDefine.GimmickLVBonus*EquipmentMgr.gimmickLV);
         GameMgr.score += plusScore;
 
 		//スコアの得たエフェクト出す
@@ -657,11 +657,11 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		bool IsIn = false;
 		bool IsAll = true;
 		m_TempTimer += Time.deltaTime;
-		float TempChkMax = 4.0f;
+		float TempChkMax = GameValueDefine.GuestFeedbackDist;
 		// Never true here, since fever returned above.
 		if( GameMgr.feverMode == eGameFeverMode.Fever )
 		{
-			TempChkMax = 0.5f;
+			TempChkMax = GameValueDefine.GuestFeedbackDist_Fevar;
 		}
 
 		bool Happy=false;
@@ -777,7 +777,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 	        int baseScore = charData.Score;
 
 			//ｽｺｱｺｳｶﾞ設備はLVごとに5％UP
-			int plusScore = baseScore+Mathf.CeilToInt(baseScore*0.05f*EquipmentMgr.gimmickLV);
+			int plusScore = baseScore+Mathf.CeilToInt(baseScore*GameValueDefine.GimmickLVBonus*EquipmentMgr.gimmickLV);
 
 	        GameMgr.score += plusScore;
 

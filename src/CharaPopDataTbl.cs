@@ -210,7 +210,7 @@ public class CharaPopDataLine {
         float result = Data[DataNo].Rate;
 		// Every entry that ties for the lowest rate gets the bonus. For example, with faucetLV 2 a
 		// Rate of 1 becomes 2.
-		if( LowRate==result ) result+=0.5f* EquipmentMgr.faucetLV;
+		if( LowRate==result ) result+=GameValueDefine.FaucetLVBonus* EquipmentMgr.faucetLV;
         return result;
     }
     /// <summary>

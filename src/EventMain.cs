@@ -33,9 +33,9 @@ public class EventMain
         get {
             switch (s_EventType) {
                 case eGameEventType.SnowMountain:
-                    return -5.0f;
+                    return GameValueDefine.EventSnowMountainTempChange;
                 case eGameEventType.Desert:
-                    return 5.0f;
+                    return GameValueDefine.EventDesertTempChange;
             }
             return 0.0f;
         }
@@ -123,10 +123,10 @@ public class EventMain
                 // The bonus is twice the score earned during the event; for example 150 earned
                 // adds 300. It is computed before the score changes, so all three lines use the
                 // same value.
-                EBSingleton<GameUIMgr>.GetInstance().SetEventBonus( (int)Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * 2.0f ) );
-                EBSingleton<GameUIMgr>.GetInstance().AddDispScore( (int)Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * 2.0f ) );
+                EBSingleton<GameUIMgr>.GetInstance().SetEventBonus( Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * GameValueDefine.EventBonusRate ) );
+                EBSingleton<GameUIMgr>.GetInstance().AddDispScore( Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * GameValueDefine.EventBonusRate ) );
 
-                GameMgr.score += (int)Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * 2.0f );
+                GameMgr.score += Mathf.CeilToInt((GameMgr.score - s_EventStartScore) * GameValueDefine.EventBonusRate );
             }
         }
     }

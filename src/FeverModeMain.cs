@@ -244,8 +244,8 @@ public class FeverModeMain
 				float	TempEffDist = TempEffNow - s_FeverGameTempEffBuf;
 
 				//オーダーの温度差
-				bool	TempEffCheck = TempEffDist < (-Mathf.Abs(10.0f));
-				if (s_FeverGameType == 1) TempEffCheck = Mathf.Abs(10.0f) < TempEffDist;
+				bool	TempEffCheck = TempEffDist < (-Mathf.Abs(GameValueDefine.FeverAnswerThreshold));
+				if (s_FeverGameType == 1) TempEffCheck = Mathf.Abs(GameValueDefine.FeverAnswerThreshold) < TempEffDist;
 
 				//オーダーインターフェース削除
 				EBSingleton<GameUIMgr>.GetInstance().DestroyFeverUI();
