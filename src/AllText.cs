@@ -34,15 +34,15 @@ public class AllText : AllTextData {
 		string ret = "0123456789";
 		if (s_Lang == eText.EN)
 		{
-			// Only the first 188 entries are joined, behind the ten digits.
-			for (int i = 0; i < 188; i++)
+			// Every entry is joined, behind the ten digits.
+			for (int i = 0; i < (int)eAllText.Max; i++)
 			{
 				ret += s_AllTextEN[i];
 			}
 		}
 		else
 		{
-			for (int i = 0; i < 188; i++)
+			for (int i = 0; i < (int)eAllText.Max; i++)
 			{
 				ret += s_AllTextJP[i];
 			}

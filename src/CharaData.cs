@@ -79,7 +79,7 @@ public class CharaData
 			// Each kraan level widens the comfort range by 0.2 on both sides, and before the first
 			// tutorial is done it widens by another 2.5 on each side.
 			float temp = m_TempLowLimit-EquipmentMgr.kraanLV*GameValueDefine.KraanLVBonus;
-			if( !GameMgr.isTutorialDone(0) )
+			if( !GameMgr.isTutorialDone((int)OptionMenu.ePage.First) )
 			{
 				temp-=2.5f;
 			}
@@ -92,7 +92,7 @@ public class CharaData
 		get
 		{
 			float temp = m_TempHighLimit+EquipmentMgr.kraanLV*GameValueDefine.KraanLVBonus;
-			if( !GameMgr.isTutorialDone(0) )
+			if( !GameMgr.isTutorialDone((int)OptionMenu.ePage.First) )
 			{
 				temp+=2.5f;
 			}

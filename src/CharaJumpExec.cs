@@ -31,7 +31,7 @@ public class CharaJumpExec : MonoBehaviour
 				chara.BathingPos = new Vector3(0.0f, 0.2f, -11.2f);
 				chara.targetPos = new Vector3(2.0f, 1.0f, -11.2f);
 				chara.transform.position = new Vector3(2.0f, 7.0f, -11.2f);
-				chara.ChangePict(Chara.ePict.NewhalfWalk_1);
+				chara.ChangePict(Chara.ePict.AlienUFO_1);
 				GameMain.GetInstance().PlaySE(eGameSE.UFO);
 				break;
 			case eCharaInType.Ghost:
@@ -39,15 +39,15 @@ public class CharaJumpExec : MonoBehaviour
 					chara.ChangePict(Chara.ePict.Dash);
 					chara.SetPictColor(new Color(1.0f, 1.0f, 1.0f, 0.0f));
 
-					// Prefab 15 becomes the ghost overlay held in jumpEff; GhostExec reads its
+					// The ghost's prefab becomes the overlay held in jumpEff; GhostExec reads its
 					// sprite every frame, so jumpEff must stay set until bathing starts.
-					GameObject obj = (GameObject)Object.Instantiate(CharaMgr.GetInstance().GetCharaPrefab(15));
+					GameObject obj = (GameObject)Object.Instantiate(CharaMgr.GetInstance().GetCharaPrefab((int)eCharaPictureType.Ghost));
 					obj.transform.parent = chara.transform;
 					obj.transform.localPosition = Vector3.zero;
 					chara.jumpEff = obj;
 
 					tk2dSprite sprite = obj.GetComponent<tk2dSprite>();
-					sprite.spriteId = Util.SearchSpriteID(sprite, Chara.GetCharaSperiteName(eCharaLabel.Ghost, Chara.ePict.NewhalfWalk_1));
+					sprite.spriteId = Util.SearchSpriteID(sprite, Chara.GetCharaSperiteName(eCharaLabel.Ghost, Chara.ePict.GoustEctoplasm));
 
 					GameMain.GetInstance().PlaySE(eGameSE.GhostIN);
 				}
@@ -220,7 +220,7 @@ public class CharaJumpExec : MonoBehaviour
 
 			int idx = Mathf.FloorToInt(t / 0.1f);
 			if((idx % 2) == 1){
-				chara.ChangePict(Chara.ePict.Dash);
+				chara.ChangePict(Chara.ePict.NewhalfWalk_2);
 			}
 			else if((idx % 2) == 0){
 				chara.ChangePict(Chara.ePict.NewhalfWalk_1);
@@ -289,10 +289,10 @@ public class CharaJumpExec : MonoBehaviour
 			// ドットアニメーション
 			int idx = Mathf.FloorToInt(chara.timer / 0.5f);
 			if((idx % 2) == 0){
-				chara.ChangePict(Chara.ePict.NewhalfWalk_1);
+				chara.ChangePict(Chara.ePict.AlienUFO_1);
 			}
 			else{
-				chara.ChangePict(Chara.ePict.Dash);
+				chara.ChangePict(Chara.ePict.AlienUFO_2);
 			}
 			if(t < 1.0f){ // 落下中
 				pos = upPos * (1.0f - t) + chara.targetPos * t;

@@ -307,10 +307,10 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		int no = GetNextCellNo(Type);
 
 		//y 0～5 でマス決定
-		float x = -4 + (no % 4)*2 + 2 * Random.value;
+		float x = -4 + (no % c_CellSizeX)*2 + 2 * Random.value;
 
 		float z = 0;
-		int notemp = ( no / 4 );
+		int notemp = ( no / c_CellSizeX );
 		if( notemp == 0 )
 		{
 			z = Random.Range( 0, 0.3f );

@@ -29,7 +29,7 @@ public class CommonUIButton
 	private bool m_Enable;
 	private bool m_HoldScale;
 	
-	private Vector3 m_OldPos = new Vector3(99999f,99999f,0f);
+	private Vector3 m_OldPos = s_DefOldPos;
 	private float m_OldPosTime = 10000f;
 	
 	private int m_Step;

@@ -89,7 +89,7 @@ public class EquipmentMenu : EBSingleton<EquipmentMenu>
 		// must match the prefab hierarchy.
 		if(AllText.isJP == false)
 		{
-			for(int i = 0; i < 4; i++) {
+			for(int i = 0; i < EquipmentMgr.equipTypeMax; i++) {
 				string sPath = "Menu0" + (i + 1).ToString();
 				GameObject HeaderMenuObj = Util.FindChild( m_EquipMenuObj, sPath );
 				GameCommonObject.SetEnSprite( Util.FindChild(HeaderMenuObj, "Menu_Normal"), GameCommonObject.eEnUIType.Common, s_MenuItemName[i] + "Normal" );
@@ -98,7 +98,7 @@ public class EquipmentMenu : EBSingleton<EquipmentMenu>
 
 			GameCommonObject.SetEnSprite( Util.FindChild(m_EquipMenuObj, "Title_Text"), GameCommonObject.eEnUIType.Common, "En_Setsubi_Title_Text" );
 
-			for(int i = 0; i < 5; i++) {
+			for(int i = 0; i < EquipmentMgr.equipLevelMax; i++) {
 				GameObject LvMenuObj = Util.FindChild( m_EquipMenuObj, "Item_Lv00" + (i + 1).ToString() );
 
 				GameCommonObject.SetEnSprite( Util.FindChild(LvMenuObj, "Item_Buy"), GameCommonObject.eEnUIType.Common, "En_Setsubi_Item_Buy" );

@@ -40,7 +40,7 @@ public class EquipmentMgr
 	{
 		get {
 			// 回数の多い水栓かバスか壁か
-			int[] nums = new int[5];
+			int[] nums = new int[equipLevelMax];
 			// Each level must be in 0..4 or this index throws.
 			nums[faucetLV]++;
 			nums[bathLV]++;

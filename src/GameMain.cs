@@ -40,10 +40,10 @@ public class GameMain : EBSingleton<GameMain> {
 		EBSingleton<CommonUIFader>.GetInstance().SetFadeIn(0.5f);
 
 		//SE発生チェックフラグ初期化
-		m_isPlaySE = new bool[28];
-		// The 28 slots must cover every eGameSE value used with PlaySE, because the index comes
+		m_isPlaySE = new bool[(int)eGameSE.Max];
+		// The slots must cover every eGameSE value used with PlaySE, because the index comes
 		// straight from the enum.
-		for (int i = 0; i < 28; i++) m_isPlaySE[i] = false;
+		for (int i = 0; i < (int)eGameSE.Max; i++) m_isPlaySE[i] = false;
 
 		// データテーブル読み込み処理
 		CharaDataTbl		.Init();
@@ -77,7 +77,7 @@ public class GameMain : EBSingleton<GameMain> {
 			ChangeMode(eMode.Shutter);
 		} else {
 			//チュートリアル沿え婆作成
-			if (GameMgr.isTutorialDone(0) == false)
+			if (GameMgr.isTutorialDone((int)OptionMenu.ePage.First) == false)
 			{
 				// The tutorial UI is created only when page 0 is not done. ChangeMode to Shutter
 				// marks that page done.
@@ -138,7 +138,7 @@ public class GameMain : EBSingleton<GameMain> {
 
 		// Sound effects requested during the frame play once here, so several requests for the
 		// same effect in one frame give a single play.
-		for (int i = 0; i < 28; i++)
+		for (int i = 0; i < (int)eGameSE.Max; i++)
 		{	//SE発生チェック
 			if (m_isPlaySE[i]) PlaySE((eGameSE)i, true);
 			m_isPlaySE[i] = false;
@@ -399,14 +399,14 @@ public class GameMain : EBSingleton<GameMain> {
 		case eMode.Shutter:
 			GameCommonObject.StopAllBGM();
 			
-			if (GameMgr.isTutorialDone(0) == false)
+			if (GameMgr.isTutorialDone((int)OptionMenu.ePage.First) == false)
 			{
 				// The tutorial-end ID is sent only the first time page 0 moves from not done to
 				// done, and never again for the same save.
 				FoxPlugin.sendLtv(s_FoxEndTutorialID);
 			}
 
-			GameMgr.SetTutorialDone(0);
+			GameMgr.SetTutorialDone((int)OptionMenu.ePage.First);
 			EBSingleton<TutorialUI>.GetInstance().DestroyUI();
 			break;
 		case eMode.PictBook:

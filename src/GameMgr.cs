@@ -18,7 +18,7 @@ public class GameMgr
 	/// Combo changes are ignored until tutorial page 0 is done, and the combo is capped at 999.
 	/// With no lower bound, the combo may go negative.
 	/// </summary>
-	private static int	s_Combo = 0;			public	static	int		combo		{ get { return s_Combo; } set{if(isTutorialDone(0)){s_Combo = value;if(999<s_Combo)s_Combo = 999;}} }
+	private static int	s_Combo = 0;			public	static	int		combo		{ get { return s_Combo; } set{if(isTutorialDone((int)OptionMenu.ePage.First)){s_Combo = value;if(999<s_Combo)s_Combo = 999;}} }
 	private static int	s_RecoverPotNum = 2;	public	static	int		recoverPotNum{ get { return s_RecoverPotNum; } set{ s_RecoverPotNum = value; } }
 
     /// <summary>現在のコンボレート</summary>
@@ -136,8 +136,8 @@ public class GameMgr
             s_Combo = 0;
             s_RecoverPotNum = 2;
 
-			s_TutorialDone = new bool[5];
-			for (int i = 0; i < 5; i++) s_TutorialDone[i] = false;
+			s_TutorialDone = new bool[(int)OptionMenu.ePage.Max];
+			for (int i = 0; i < (int)OptionMenu.ePage.Max; i++) s_TutorialDone[i] = false;
 		} else {
 			s_GameLevel	= SaveMgr.saveData.GameLevel;
 			s_Score		= SaveMgr.saveData.Score;
@@ -150,7 +150,7 @@ public class GameMgr
 			// A save with no tutorial array leaves s_TutorialDone as it was, or starts it with no
 			// page done on a first Init.
 			if (SaveMgr.saveData.TutorialDone != null) s_TutorialDone = SaveMgr.saveData.TutorialDone;
-			else if (s_TutorialDone == null) s_TutorialDone = new bool[5];
+			else if (s_TutorialDone == null) s_TutorialDone = new bool[(int)OptionMenu.ePage.Max];
 
 			// Fields added in later save versions are read only when the save is new enough. Older
 			// saves keep the defaults.

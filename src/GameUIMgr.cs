@@ -289,7 +289,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 		{
 			// A rhythm of 120 gives a rate of 0 and a rhythm of 0 gives 1. For example, 60 gives
 			// 0.5.
-			m_RhythmGaugeRate = 1f - PlayRhythm / 120f;
+			m_RhythmGaugeRate = 1f - PlayRhythm / CharaMgr.PlayRhythmMax;
 			SetGauge(m_RhythmGaugeSprite, m_RhythmGaugeScl, m_RhythmGaugeRate, m_RhythmGaugeRate);
 		}
 		{
@@ -338,10 +338,10 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 		else {
 			// The warning lights come on when rhythm is below 20% of 120, that is, below 24. They
 			// stay off in Shutter mode.
-			m_RhythmLighyObj.SetActive((EBSingleton<CharaMgr>.GetInstance().playRhythm / 120f < 0.2f));
-			m_RhythmLighyObj2.SetActive((EBSingleton<CharaMgr>.GetInstance().playRhythm / 120f < 0.2f));
+			m_RhythmLighyObj.SetActive((EBSingleton<CharaMgr>.GetInstance().playRhythm / CharaMgr.PlayRhythmMax < 0.2f));
+			m_RhythmLighyObj2.SetActive((EBSingleton<CharaMgr>.GetInstance().playRhythm / CharaMgr.PlayRhythmMax < 0.2f));
 		}
-		m_RhythmGaugeRate = SetGauge(m_RhythmGaugeSprite, m_RhythmGaugeScl, m_RhythmGaugeRate, 1f - EBSingleton<CharaMgr>.GetInstance().playRhythm / 120f);
+		m_RhythmGaugeRate = SetGauge(m_RhythmGaugeSprite, m_RhythmGaugeScl, m_RhythmGaugeRate, 1f - EBSingleton<CharaMgr>.GetInstance().playRhythm / CharaMgr.PlayRhythmMax);
 		if (0f < GameMgr.fever) {
 			// Only one of the Good and Bad masks moves at a time. When fever changes sign, the
 			// other mask first returns to 1, and only then does this side start moving.

@@ -224,10 +224,10 @@ public class OptionMenu : EBSingleton<OptionMenu>
 	            }
 
 			// 全部のタブを作る
-			m_PageTab		= new CommonUIButton[5];
+			m_PageTab		= new CommonUIButton[(int)ePage.Max];
 			// Five tabs, one per ePage value before Max.
-			m_PageBottomTab = new CommonUIButton[5];
-			for( int i = 0; i < 5; i++ )
+			m_PageBottomTab = new CommonUIButton[(int)ePage.Max];
+			for( int i = 0; i < (int)ePage.Max; i++ )
 			{
 				m_PageTab[i] = null;
 				m_PageBottomTab[i] = null;
@@ -320,8 +320,8 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		m_Flick			= null; 
 
 		// 全部のタブを作る
-		m_PageTab		= new CommonUIButton[5];
-		for(int i = 0; i < 5;i++ )
+		m_PageTab		= new CommonUIButton[(int)ePage.Max];
+		for(int i = 0; i < (int)ePage.Max;i++ )
 		{
 			m_PageTab[i]	= null;
 			string l_m_path = "Btn_0" + (i + 1).ToString();
@@ -361,8 +361,8 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		m_SeVolume.pos 		= new Vector2( s_VolumeMinX + SettingData.SEVolume * s_VolumeToSlider , 0 );
 
 		// 操作方法
-		m_HandleBtn		= new CommonUIButton[2];
-		for(int i = 0; i < 2;i++ )
+		m_HandleBtn		= new CommonUIButton[(int)HandleInput.eType.Max];
+		for(int i = 0; i < (int)HandleInput.eType.Max;i++ )
 		{
 			string l_m_path = "Check0" + (i + 1).ToString();
 			GameObject l_m_path_obj = Util.FindChild(m_SettingUIObj, l_m_path);
@@ -474,7 +474,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 
 				if (!l_is_now_menu)
 				{
-					for( int i = 0; i < 5; i++ )
+					for( int i = 0; i < (int)ePage.Max; i++ )
 					{
 						if( m_PageTab[i] == null )
 						{
@@ -497,7 +497,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		if (m_PageBottomTab != null)
 		{
 			// 下のTAB
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < (int)ePage.Max; i++)
 			{
 				if (m_PageBottomTab[i] == null)
 				{
@@ -568,7 +568,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		}
 
 		// ページタブ
-		for( int i = 0; i < 5; i++ )
+		for( int i = 0; i < (int)ePage.Max; i++ )
 		{
 			m_PageTab[i].Exec( Time.deltaTime );
 			if( m_PageTab[i].HitCheck( false ) )
@@ -585,7 +585,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 		}
 
 		// 操作方法
-		for( int i = 0; i < 2; i++ )
+		for( int i = 0; i < (int)HandleInput.eType.Max; i++ )
 		{
 			// The active mode's button is skipped, so only a change of mode is handled.
 			if( i == SettingData.HandleMode )
@@ -596,7 +596,7 @@ public class OptionMenu : EBSingleton<OptionMenu>
 			{
 				GameCommonObject.PlaySE( eGameSE.Select );
 				SettingData.HandleMode = i;
-				for( int k = 0; k < 2; k++ )
+				for( int k = 0; k < (int)HandleInput.eType.Max; k++ )
 				{
 					string l_path = "Check0" + ( k + 1 ).ToString();
 					Util.FindChild(m_SettingUIObj, l_path).SetActive( k == SettingData.HandleMode );

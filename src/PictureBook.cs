@@ -248,9 +248,9 @@ public class PictureBook : EBSingleton<PictureBook> {
             doorObj.transform.position = pos;
             
             door[i] = doorObj.AddComponent<PictureBookDoor>();
-            // The picture-book number is page * 6 + door. For example, page 2, door 3 gives number
-            // 15.
-            door[i].Create(PictureBookSaveDataMgr.GetData((eCharaLabel)PictBookNoToCharaID(pageNum*6+i)));
+            // The picture-book number is page * c_DoorNum + door. For example, page 2, door 3 gives
+            // number 15.
+            door[i].Create(PictureBookSaveDataMgr.GetData((eCharaLabel)PictBookNoToCharaID(pageNum*c_DoorNum+i)));
         }
 
         string _pane = "Center";

@@ -186,7 +186,7 @@ public class RecoverPotGet : EBSingleton<RecoverPotGet>
 			}
 			// At most one award per frame and one flyer at a time; remaining thresholds are picked
 			// up on later Wait passes.
-			for( int CharaNo=0; CharaNo<30; CharaNo++ )
+			for( int CharaNo=0; CharaNo<(int)eCharaLabel.Max; CharaNo++ )
 			{
 				CharaData MasterData = CharaDataTbl.GetData( CharaNo );
 				PictureBookData SaveData = PictureBookSaveDataMgr.GetData( (eCharaLabel)CharaNo );

@@ -12,7 +12,7 @@ public class SaveData
 	/// <summary>
 	/// Layout version of this save; a field change needs a matching version change.
 	/// </summary>
-	public int Version = 14;
+	public int Version = SaveMgr.c_DefaultSaveDataVer;
 	public int GameLevel;
 	public float Fever;
 	public float PlayRhythm;

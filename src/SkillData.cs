@@ -44,7 +44,7 @@ public class SkillDataTbl : DataTblBase<SkillData>
 		s_Dummy = null;
 		// This must equal the number of SetData calls below. A smaller size throws on the extra
 		// call, and a larger size leaves null entries.
-		DataArrInit( 10 );
+		DataArrInit( (int)eSkillLabel.Max );
 
 		// The pre-increment makes each entry's index equal its label, so index 0 holds None.
 		// GetData therefore finds entries by their position in this list.

@@ -29,18 +29,18 @@ public class SplCharaGenCheck
 	}
 	
 	public static void Init() {
-		// The size must cover every eSplCharaPopCheck value. A value of 9 or more throws
+		// The size must cover every eSplCharaPopCheck value. A value of Max or more throws
 		// IndexOutOfRange.
-		s_Func = new GenCheckFunc[9];
-		s_Func[0]	= GenCheck_None;
-		s_Func[1]	= GenCheck_BathTemp;
-		s_Func[2]	= GenCheck_PlayRhythm;
-		s_Func[3]	= GenCheck_Combo;
-		s_Func[4]	= GenCheck_Fever;
-		s_Func[5]	= GenCheck_CheckDay;
-		s_Func[6]	= GenCheck_CheckTime;
-		s_Func[7]	= GenCheck_EventOnly;
-		s_Func[8]	= GenCheck_GuestNum;
+		s_Func = new GenCheckFunc[(int)eSplCharaPopCheck.Max];
+		s_Func[(int)eSplCharaPopCheck.None]	= GenCheck_None;
+		s_Func[(int)eSplCharaPopCheck.BathTemp]	= GenCheck_BathTemp;
+		s_Func[(int)eSplCharaPopCheck.PlayRhythm]	= GenCheck_PlayRhythm;
+		s_Func[(int)eSplCharaPopCheck.Combo]	= GenCheck_Combo;
+		s_Func[(int)eSplCharaPopCheck.Fever]	= GenCheck_Fever;
+		s_Func[(int)eSplCharaPopCheck.CheckDay]	= GenCheck_CheckDay;
+		s_Func[(int)eSplCharaPopCheck.CheckTime]	= GenCheck_CheckTime;
+		s_Func[(int)eSplCharaPopCheck.EventOnly]	= GenCheck_EventOnly;
+		s_Func[(int)eSplCharaPopCheck.GuestNum]	= GenCheck_GuestNum;
 	}
 	
 	private static bool GenCheck_None( SplCharaGenCheck Data ) {
