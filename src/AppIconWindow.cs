@@ -81,7 +81,7 @@ public class AppIconWindow : MonoBehaviour
 			GUI.Label(new Rect(10, 10, 200, 200), "none  icon" );
 		}
 		else {
-			int num = icons.Length;
+			int iconNum = icons.Length;
 
 			bool isClick = false;
 
@@ -90,9 +90,9 @@ public class AppIconWindow : MonoBehaviour
 			float size = Screen.height * 0.1f / CameraMgr.GetGuiSize();
 
 			// Only four position markers exist, so at most four icons are drawn.
-			if(4 < num) num = 4;
+			if(4 < iconNum) iconNum = 4;
 
-			for(int i = 0; i < num; i++) {
+			for(int i = 0; i < iconNum; i++) {
 				Rect rect = new Rect(m_IconPos[i].x - size * 0.5f, m_IconPos[i].y - size * 0.5f, size, size);
 
 				Graphics.DrawTexture( rect, icons[i] );

@@ -270,24 +270,24 @@ public class CharaMgr : EBSingleton<CharaMgr>
 	//----------------------------------------------------
 	public void CreateCharacter( eCharaLabel Label )
 	{
-		GameObject charaPrefab = new GameObject();
+		GameObject charaObj = new GameObject();
 
-		charaPrefab.name = "Chara";
-		charaPrefab.AddComponent<Chara>();
+		charaObj.name = "Chara";
+		charaObj.AddComponent<Chara>();
 
 		//親を設定
-		charaPrefab.transform.parent = transform;
+		charaObj.transform.parent = transform;
 
 		CharaData charData = DataTblBase<CharaData>.GetData((int)Label);
 		GameObject Obj = Instantiate( GetCharaPrefab((int)charData.PictType) ) as GameObject;
 
 		//なのでプレハブは等倍で設定のこと
-		Obj.transform.parent = charaPrefab.transform;
+		Obj.transform.parent = charaObj.transform;
 		//浮き上がらないようにな
 		Obj.transform.localPosition = Vector3.zero;
 
-		Chara charaChara = charaPrefab.GetComponent<Chara>();
-		charaChara.transform.position = new Vector3( 6.5f, 1.1f, -8.85f );
+		Chara chara = charaObj.GetComponent<Chara>();
+		chara.transform.position = new Vector3( 6.5f, 1.1f, -8.85f );
 
 		eNextCellType Type = eNextCellType.Normal;
 		switch( Label )
@@ -324,7 +324,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 			// Middle rows map to one unit of depth each; row 3 gives z in (-3, -2].
 			z = -Random.Range(1f*(notemp-1),1f*notemp);
 		}
-		charaChara.Create(Label,new Vector3(x,0,z),no);
+		chara.Create(Label,new Vector3(x,0,z),no);
 
 		// Must mirror the decrement in DestroyCheck and SetFevarMode so occupancy counts stay
 		// balanced.
@@ -332,7 +332,7 @@ public class CharaMgr : EBSingleton<CharaMgr>
 		m_CharaNumNow++;
 		m_CharaNumTotal++;
 
-		m_CharaList.Add(charaChara);
+		m_CharaList.Add(chara);
 	}
 
 	//----------------------------------------------------
@@ -942,33 +942,33 @@ public class CharaMgr : EBSingleton<CharaMgr>
 
 		for( int i = 0 ; i < CSaveData.Length ; i++ )
 		{
-			GameObject charaPrefab = new GameObject();
+			GameObject charaObj = new GameObject();
 
-			charaPrefab.name = "Chara";
-			charaPrefab.AddComponent<Chara>();
+			charaObj.name = "Chara";
+			charaObj.AddComponent<Chara>();
 
 			//親を設定
-			charaPrefab.transform.parent = transform;
+			charaObj.transform.parent = transform;
 
 			CharaData charData = DataTblBase<CharaData>.GetData((int)CSaveData[i].State.m_Label);
 			GameObject Obj = Instantiate( GetCharaPrefab((int)charData.PictType) ) as GameObject;
 
 			//なのでプレハブは等倍で設定のこと
-			Obj.transform.parent = charaPrefab.transform;
+			Obj.transform.parent = charaObj.transform;
 			//浮き上がらないようにな
 			Obj.transform.localPosition = Vector3.zero;
 
-			Chara charaChara = charaPrefab.GetComponent<Chara>();
+			Chara chara = charaObj.GetComponent<Chara>();
 
 			Vector3 Pos = CSaveData[i].Pos-new Vector3(0,1.04f,-11.2f);
 			int no = CSaveData[i].CellNo;
-			charaChara.CreateFromSaveData( CSaveData[i], no );
+			chara.CreateFromSaveData( CSaveData[i], no );
 
 			// The saved cell number is trusted and must stay within 0 to 23 to index the grid.
 			m_CellNum[no%c_CellSizeX][no/c_CellSizeX]++;
 			m_CharaNumNow++;
 
-			m_CharaList.Add(charaChara);
+			m_CharaList.Add(chara);
 		}
 	}
 

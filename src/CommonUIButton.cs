@@ -408,8 +408,7 @@ public class CommonUIButton
 	
 	private void CheckFlash(bool isFirstHit=false)
 	{
-		bool flag;
-		flag = ( 0f < m_FlashConter );
+		bool isFlash = ( 0f < m_FlashConter );
 		
 		if( m_Flash == null ){ return ; }
 		
@@ -435,10 +434,10 @@ public class CommonUIButton
 				{
 					continue;
 				}
-				m_Flash[i].SetActive(flag);
+				m_Flash[i].SetActive(isFlash);
 				if( m_Type != eType.FlipFlop ){ continue ; }
 				if( m_Main == null ){ continue ; }
-				m_Main.SetActive(!flag);
+				m_Main.SetActive(!isFlash);
 			}
 		}
 	}

@@ -221,8 +221,8 @@ public class GameCommonObject : MonoBehaviour
 		// Recurses through the whole subtree.
 		for( int i = 0; i < Obj.transform.childCount; i++ )
 		{
-			Transform obj = Obj.transform.GetChild(i);
-			SetDontDestroyOnLoad(obj.gameObject);
+			Transform child = Obj.transform.GetChild(i);
+			SetDontDestroyOnLoad(child.gameObject);
 		}
 	}
 }

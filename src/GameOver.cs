@@ -453,16 +453,16 @@ public class GameOver : EBSingleton<GameOver>
 			return;
 		}
 
-		int num = iconList.Length;
+		int iconNum = iconList.Length;
 		bool click = false;
 
 		float headIconSize = Screen.width * 0.1f;
 		
 		// The layout only has room for four slots, two per side, so extra icons are never drawn or
 		// clickable.
-		if(4 < num) num = 4;
+		if(4 < iconNum) iconNum = 4;
 		
-		for(int i = 0;i < num;i++)
+		for(int i = 0;i < iconNum;i++)
 		{
 			Rect rcHeadIcon = new Rect(headIconSize * i,
 			                           Screen.height - headIconSize,

@@ -66,13 +66,13 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 		m_GameMainUIObj = Instantiate(GameMainUIPrefab) as GameObject;
 		m_GameMainUIObj.transform.parent	= transform;
 		{
-			GameObject	Rhythm	= Util.FindChild(m_GameMainUIObj, "Gauge_Hyouka");
-			GameObject	Fever	= Util.FindChild(m_GameMainUIObj, "Gauge_Kyakuashi");
+			GameObject	FeverGauge	= Util.FindChild(m_GameMainUIObj, "Gauge_Hyouka");
+			GameObject	RhythmGauge	= Util.FindChild(m_GameMainUIObj, "Gauge_Kyakuashi");
 			// 客足回復
 			m_PRRecoverObj	= Util.FindChild(m_GameMainUIObj, "Kyakuashi_Zenkai");
 			if (AllText.isJP == false) {
-				GameCommonObject.SetEnSprite	(Util.FindChild(Rhythm,        "Gauge_01"), GameCommonObject.eEnUIType.Common, "En_Gauge_Good-Bad");
-				GameCommonObject.SetEnSprite	(Util.FindChild(Fever,         "Gauge_01"), GameCommonObject.eEnUIType.Common, "En_Gauge_Kyakuashi");
+				GameCommonObject.SetEnSprite	(Util.FindChild(FeverGauge,    "Gauge_01"), GameCommonObject.eEnUIType.Common, "En_Gauge_Good-Bad");
+				GameCommonObject.SetEnSprite	(Util.FindChild(RhythmGauge,   "Gauge_01"), GameCommonObject.eEnUIType.Common, "En_Gauge_Kyakuashi");
 				GameCommonObject.SetEnSprite	(Util.FindChild(m_PRRecoverObj,"Text01"  ), GameCommonObject.eEnUIType.Common, "En_Kyakuashi_Text01");
 				GameCommonObject.SetEnSprite	(Util.FindChild(m_PRRecoverObj,"Text02"  ), GameCommonObject.eEnUIType.Common, "En_Kyakuashi_Text02");
 				{

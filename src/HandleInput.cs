@@ -98,11 +98,10 @@ public class HandleInput : MonoBehaviour
 	//########################################################
 	private bool RayCast(Vector3 pos)
 	{
-		Vector3 p = new Vector3(pos.x, pos.y, pos.z);
-		Ray ray = m_GUICamera.ScreenPointToRay(p);
-		RaycastHit m_RaycastHit;
+		Ray ray = m_GUICamera.ScreenPointToRay(pos);
+		RaycastHit hit;
 
-		bool isHit = m_Collider.Raycast(ray, out m_RaycastHit, 100000000.0f);
+		bool isHit = m_Collider.Raycast(ray, out hit, 100000000.0f);
 		if(isHit)
 		{
 			return true;
@@ -119,8 +118,7 @@ public class HandleInput : MonoBehaviour
 		// Turns the handle's world position into screen pixels so the rotation pivot is where the
 		// handle is drawn; this assumes the GUI camera is centred at the origin.
 		float gsize = (1.0f / CameraMgr.GetGuiSize());
-		Vector3 size = new Vector3(Screen.width * 0.5f + (transform.position.x * Screen.height * 0.5f * gsize), Screen.height * 0.5f + (transform.position.y * Screen.height * 0.5f * gsize), 0.0f);
-		return size;
+		return new Vector3(Screen.width * 0.5f + (transform.position.x * Screen.height * 0.5f * gsize), Screen.height * 0.5f + (transform.position.y * Screen.height * 0.5f * gsize), 0.0f);
 	}
 
 	public void Update()

@@ -709,22 +709,22 @@ public class MapMgr : EBSingleton<MapMgr>
 			}
 			
 			Power = BathTempMgr.coldWaterEffect / BathTempMgr.CalcWaterEffect(1f);
-			GameObject Object = Util.FindChild(m_ColdWaterObj, "hunsui01");
-			Object.SetActive(0f < Power);
+			GameObject HunsuiObj = Util.FindChild(m_ColdWaterObj, "hunsui01");
+			HunsuiObj.SetActive(0f < Power);
 
 			MaterialPropertyBlock materialBlock = new MaterialPropertyBlock();
 			// Cutoff is 1 minus the flow fraction, so a stronger flow lets more of the fountain
 			// texture through.
 			materialBlock.AddFloat("_Cutoff", 1f - Power);
-			Object.renderer.SetPropertyBlock(materialBlock);
+			HunsuiObj.renderer.SetPropertyBlock(materialBlock);
 
 			Power = BathTempMgr.boilingWaterEffect / BathTempMgr.CalcWaterEffect(1f);
-			Object = Util.FindChild(m_BoilingWaterObj, "hunsui01");
-			Object.SetActive(0f < Power);
+			HunsuiObj = Util.FindChild(m_BoilingWaterObj, "hunsui01");
+			HunsuiObj.SetActive(0f < Power);
 
 			materialBlock = new MaterialPropertyBlock();
 			materialBlock.AddFloat("_Cutoff", 1f - Power);
-			Object.renderer.SetPropertyBlock(materialBlock);
+			HunsuiObj.renderer.SetPropertyBlock(materialBlock);
 		}
 		
 		//シブキサイズを蛇口レベルに合わせて大きくする

@@ -303,8 +303,8 @@ public class OptionMenu : EBSingleton<OptionMenu>
 			GameCommonObject.SetEnSprite(Util.FindChild(m_SettingUIObj, "Btn_Settei"), 
 				GameCommonObject.eEnUIType.Common, "En_Btn_SetteiPush");
 
-			GameObject gameObject = Util.FindChild(m_SettingUIObj, "Karan");
-			GameCommonObject.SetEnSprite(Util.FindChild(gameObject, "BG"),
+			GameObject l_karan_obj = Util.FindChild(m_SettingUIObj, "Karan");
+			GameCommonObject.SetEnSprite(Util.FindChild(l_karan_obj, "BG"),
 				GameCommonObject.eEnUIType.Common, "En_Settei_Karan");
 		}
 

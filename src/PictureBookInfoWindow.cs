@@ -163,8 +163,8 @@ public class PictureBookInfoWindow : MonoBehaviour {
 
         // Happy visits per total visits, in tenths of a percent. Example: 23 / 40 gives 575. At
         // most 1000, which fits the four Shoten digits.
-        int all = Mathf.RoundToInt( (float)m_Data.m_TotalHappy / (float)m_Data.m_TotalNum * 1000f );
-        Util.CommonSetNum(Happy, "Game_No", s_HappyPaneName.Length, all);
+        int happyRate = Mathf.RoundToInt( (float)m_Data.m_TotalHappy / (float)m_Data.m_TotalNum * 1000f );
+        Util.CommonSetNum(Happy, "Game_No", s_HappyPaneName.Length, happyRate);
 
         TextMesh infoText = Util.FindChild( gameObject, "Text_Info" ).GetComponent<TextMesh>();
         infoText.text = AllText.GetText( charaData.PictBookInfoTextLabel );

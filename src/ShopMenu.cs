@@ -86,15 +86,15 @@ public class ShopMenu : EBSingleton<ShopMenu>{
 	private void DispUpdate(){
 
 		// 暁雫
-		GameObject[] backEndl = new GameObject[]{
+		GameObject[] numObj = new GameObject[]{
 			Util.FindChild(gameObject,"Score_05"),	//十の位
 			Util.FindChild(gameObject,"Score_04"),	//一の位
 			Util.FindChild(gameObject,"Score_03"),	//100の位
 			Util.FindChild(gameObject,"Score_01"),	//1000の位
 		};
-		Util.CommonSetNum( backEndl, "Game_ScoreNo", 4, GameMgr.recoverPotNum );
+		Util.CommonSetNum( numObj, "Game_ScoreNo", 4, GameMgr.recoverPotNum );
 		// 万の位を非表示にする
-		Util.FindChild(gameObject,"Score_02").SetActive( backEndl[3].activeSelf );
+		Util.FindChild(gameObject,"Score_02").SetActive( numObj[3].activeSelf );
 	}
 
 

@@ -100,7 +100,7 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 		}
 		for (int i = 0; i < s_Data.Length; i++)
 		{
-			bool Flag = true;
+			bool canGen = true;
 			int dist = GetDistCount(s_Data[i].ID);
 			if (s_Data[i].SetLevel == LotLv || s_Data[i].SetLevel == -1)
 			{
@@ -108,26 +108,26 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 				{
 					if (s_Data[i].RustFlag == 0 && GameMgr.feverMode == eGameFeverMode.Rust)
 					{
-						Flag = false;
+						canGen = false;
 					}
 					if (s_Data[i].RustFlag == -1 && GameMgr.feverMode != eGameFeverMode.Rust)
 					{
-						Flag = false;
+						canGen = false;
 					}
 					for (int j = 0; j < s_Data[i].GenCheckData.Length; j++)
 					{
 						if (s_Data[i].GenCheckData[j].CanGeneration() == false)
 						{
-							Flag = false;
+							canGen = false;
 						}
 					}
 					// GenRate is a chance from 0 to 1 compared with Random.value, so 0.25 passes
 					// about one call in four.
 					if (s_Data[i].GenRate <= 0 || s_Data[i].GenRate < Random.value)
 					{
-						Flag = false;
+						canGen = false;
 					}
-					if (Flag)
+					if (canGen)
 					{
 						// Among several qualifying rows the lowest ID wins, and -1 means none.
 						if (nextLot == -1 || s_Data[i].ID < nextLot)
@@ -138,12 +138,12 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 				}
 				else
 				{
-					Flag = false;
+					canGen = false;
 				}
 			}
 			else
 			{
-				Flag = false;
+				canGen = false;
 			}
 			// Every row that is still counting down loses one per call, whatever its level or the
 			// other checks, so cooldowns tick on each lot.
@@ -151,7 +151,7 @@ public class SplCharaPopDataTblBase : DataTblBase<SplCharaPopDataLine>
 			{
 				AddDistCount(s_Data[i].ID, -1);
 			}
-			if (Flag)
+			if (canGen)
 			{
 				// A row that was picked or would have qualified restarts its cooldown at GenDist,
 				// even when a lower ID wins this call.

@@ -17,17 +17,17 @@ public class Steam : MonoBehaviour
 		
 		for(int i = 0; i < 8; i++)
 		{
-			GameObject Obj = Util.FindChild(this.gameObject, "Pos_" + i.ToString());
-			if(Obj == null)
+			GameObject posObj = Util.FindChild(this.gameObject, "Pos_" + i.ToString());
+			if(posObj == null)
 				continue;
-			GameObject obj = Instantiate( m_SteamEffPrefab ) as GameObject;
-			obj.transform.parent = Obj.transform;
-			obj.transform.localPosition = Vector3.zero;
+			GameObject steamObj = Instantiate( m_SteamEffPrefab ) as GameObject;
+			steamObj.transform.parent = posObj.transform;
+			steamObj.transform.localPosition = Vector3.zero;
 
 			// エフェクトアニメーションの再生位置をずらす
-			Util.FindChild(obj, "yukemuri_ef").animation["yuge_anim"].time = 0.375f * i;
+			Util.FindChild(steamObj, "yukemuri_ef").animation["yuge_anim"].time = 0.375f * i;
 			
-			m_SteamEff[i] = obj;
+			m_SteamEff[i] = steamObj;
 		}
 	}
 
@@ -41,11 +41,11 @@ public class Steam : MonoBehaviour
 		{
 			// Emitter i shows from 30 + 2.5 × i degrees up to just under 50; for example, emitter
 			// 3 starts at 37.5. Above 50 all of them are hidden.
-			float a = 30 + 2.5f * i;
+			float startTemp = 30 + 2.5f * i;
 			// A missing Pos_ child left its slot empty.
 			if(m_SteamEff[i] == null)
 				continue;
-			m_SteamEff[i].SetActive(a <= temp && temp < 50);
+			m_SteamEff[i].SetActive(startTemp <= temp && temp < 50);
 		}
 	}
 }

@@ -24,12 +24,12 @@ public class Util
 		// Depth-first: a child's whole subtree is searched before its later siblings, and obj
 		// itself is never compared.
 		for( int i = 0; i < obj.transform.childCount; i++ ){
-			Transform arg0 = obj.transform.GetChild(i);
+			Transform childTrans = obj.transform.GetChild(i);
 
-			if( arg0.name == name ){
-				return arg0.gameObject;
+			if( childTrans.name == name ){
+				return childTrans.gameObject;
 			}
-			GameObject child = FindChild(arg0.gameObject, name);
+			GameObject child = FindChild(childTrans.gameObject, name);
 			if( child != null ){
 				return child.gameObject;
 			}
