@@ -342,7 +342,7 @@ public class CommonUIButton
 	{
 		tk2dSprite sprite = obj.GetComponent<tk2dSprite>();
 		
-		if((bool)sprite)
+		if(sprite)
 		{
 			Color col = sprite.color;
 			col.a = Util.ConvColor255ToFloat(120);
@@ -351,7 +351,7 @@ public class CommonUIButton
 		
 		tk2dTextMesh text = obj.GetComponent<tk2dTextMesh>();
 		
-		if((bool)text)
+		if(text)
 		{
 			Color col = text.color;
 			col.a = Util.ConvColor255ToFloat(120);
@@ -383,7 +383,7 @@ public class CommonUIButton
 	{
 		tk2dSprite sprite = obj.GetComponent<tk2dSprite>();
 		
-		if((bool)sprite)
+		if(sprite)
 		{
 			Color col = sprite.color;
 			col.a = Util.ConvColor255ToFloat(255);
@@ -392,7 +392,7 @@ public class CommonUIButton
 		
 		tk2dTextMesh text = obj.GetComponent<tk2dTextMesh>();
 		
-		if((bool)text)
+		if(text)
 		{
 			Color col = text.color;
 			col.a = Util.ConvColor255ToFloat(255);

@@ -78,7 +78,7 @@ public class EventMain
 
             // The combo needed grows with the theme: themeLV 0 needs more than 10, themeLV 4 needs
             // more than 20.
-            if(canStartEvent && 10 + (int)Mathf.CeilToInt(EquipmentMgr.themeLV * 2.5f) < GameMgr.combo) flg = true;
+            if(canStartEvent && 10 + Mathf.CeilToInt(EquipmentMgr.themeLV * 2.5f) < GameMgr.combo) flg = true;
 
             if(flg) {
                 EBSingleton<CharaMgr>.GetInstance().ForceRecoverPlayRhythm(false);
