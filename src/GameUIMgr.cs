@@ -216,11 +216,11 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 		}
 		m_BackTitleBtn.Exec(Time.deltaTime);
 
-		// FEVER中か判定
-		bool isFEVERTIME = ((EBSingleton<MapMgr>.GetInstance().eventType == eGameEventType.Normal) && (EBSingleton<MapMgr>.GetInstance().feverMode == eGameFeverMode.None)) ? true : false;
+		// FEVERもイベントも無い通常時か判定
+		bool isNormalTime = ((EBSingleton<MapMgr>.GetInstance().eventType == eGameEventType.Normal) && (EBSingleton<MapMgr>.GetInstance().feverMode == eGameFeverMode.None)) ? true : false;
 
 		//FEVER中に装備ボタンを押下不可にする
-		if ( m_EquipBtnEnable && (!isFEVERTIME) ) {	// EQ可能でFEVERじゃないのに更新された（FEVER明け）
+		if ( m_EquipBtnEnable && (!isNormalTime) ) {	// EQ可能だったのにFEVERになった（FEVERの直後）
 			// Btn_01 is the Equip button, because the buttons are named "Btn_0" + (index + 1) and
 			// Equip is index 0. Its sprites are dimmed to half alpha while it is disabled.
 			var obj						= Util.FindChild(this.gameObject, "Btn_01");
@@ -230,7 +230,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 			uvBtnSprite.color = new Color( 1f, 1f, 1f, 0.5f );
 			txtBtnSprite.color = new Color( 1f, 1f, 1f, 0.5f );
 
-		} else if ( (!m_EquipBtnEnable) && isFEVERTIME ) {	// EQ不可でFEVER（FEVERの直後）
+		} else if ( (!m_EquipBtnEnable) && isNormalTime ) {	// EQ不可でFEVERが終わった（FEVER明け）
 			var obj						= Util.FindChild(this.gameObject, "Btn_01");
 			tk2dSprite uvBtnSprite = Util.FindChild(obj, "Btn_Normal").GetComponent<tk2dSprite>();
 			tk2dSprite txtBtnSprite = Util.FindChild(obj, "Btn_Text").GetComponent<tk2dSprite>();
@@ -249,7 +249,7 @@ public class GameUIMgr : EBSingleton<GameUIMgr> {
 			}
 		}
 
-		m_EquipBtnEnable = isFEVERTIME;	// 最後に必ずFEVERか入れる（MapMgrの呼ぶ順関係でMapMgrが後になることもあるためここで値をとる）
+		m_EquipBtnEnable = isNormalTime;	// 最後に必ず通常時か入れる（MapMgrの呼ぶ順関係でMapMgrが後になることもあるためここで値をとる）
 	}
 
 	// Score更新
