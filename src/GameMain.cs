@@ -101,11 +101,11 @@ public class GameMain : EBSingleton<GameMain> {
 	/// </summary>
 	private void OnDestroy()
 	{
-		// Stops the three channels of the BGM bank and restores its volume, because the fever
+		// Stops the three BGMs of the BGM bank and restores its volume, because the fever
 		// ducking set in Update would otherwise carry over.
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 0);
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 2);
-		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, 1);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, (int)eGameBGM.Main);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, (int)eGameBGM.Rust);
+		GameCommonObject.gameSoundMgr.Stop((int)eGameSoundBank.BGM, (int)eGameBGM.PictureBook);
 
 		GameCommonObject.gameSoundMgr.SetLocalVolumeBGM((int)eGameSoundBank.BGM, 1.0f);
 	}
